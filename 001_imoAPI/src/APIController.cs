@@ -67,7 +67,7 @@ namespace imoAPI
             // A timeout of 1000 minutes lets very slow analysis queries finish instead of being
             // cut off by the default limit.
             Client2.Timeout = TimeSpan.FromMinutes(1000);
-            Client2.BaseAddress = new Uri("https://service.example/");
+            Client2.BaseAddress = APIController.ServiceAddress;
             Client2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
             Client2.DefaultRequestHeaders.UserAgent.Add(productValue);
             Client2.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Accsess_Token.Access_Token);
@@ -325,6 +325,12 @@ namespace imoAPI
 
         public static ApiLoginStatusRaport LoginStatusRaport { get; private set; }
 
+        /// <summary>
+        /// Address of the listing service, read from the setting "ServiceAddress" of the program's
+        /// configuration file.
+        /// </summary>
+        public static Uri ServiceAddress { get; set; } = new Uri(System.Configuration.ConfigurationManager.AppSettings["ServiceAddress"]);
+
         private static bool ImoComIsReachable { get; set; }
         private static bool TokenIsAquired { get; set; }
         private static bool UserHasFreig { get; set; }
@@ -400,7 +406,7 @@ namespace imoAPI
         private static async Task<bool> CheckIfImocomIsReachableAsync()
         {
             HttpClient Client = new HttpClient();
-            Client.BaseAddress = new Uri("https://service.example/");
+            Client.BaseAddress = APIController.ServiceAddress;
             Client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Head, "");
@@ -434,7 +440,7 @@ namespace imoAPI
         private static async Task<Token> GetTokenAsync(string username, string password)
         {
             HttpClient Client = new HttpClient();
-            Client.BaseAddress = new Uri("https://service.example/");
+            Client.BaseAddress = APIController.ServiceAddress;
             Client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "/token");
 
@@ -474,7 +480,7 @@ namespace imoAPI
         {
             var productValue = new ProductInfoHeaderValue("imoCom", "1.0");
             HttpClient Client2 = new HttpClient();
-            Client2.BaseAddress = new Uri("https://service.example/");
+            Client2.BaseAddress = APIController.ServiceAddress;
             Client2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             Client2.DefaultRequestHeaders.UserAgent.Add(productValue);
             Client2.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Accsess_Token.Access_Token);
