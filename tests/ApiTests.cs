@@ -8,12 +8,6 @@ using Xunit;
 
 namespace imoCommander.Tests
 {
-    /// <summary>Logs in as the demo user of the listing service.</summary>
-    public static class Service
-    {
-        public static void Login() => APIController.RunLogin("demo", "demo");
-    }
-
     public class LoginTests
     {
         [Fact]

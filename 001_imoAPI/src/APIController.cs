@@ -74,11 +74,13 @@ namespace imoAPI
 
             HttpRequestMessage request2 = new HttpRequestMessage(HttpMethod.Get, requestUri);
 
-            HttpResponseMessage responseGetAll =  await Client2.SendAsync(request2);
+            // The getters block on this task, so no continuation may wait for the caller's (window)
+            // thread: every await here and below runs on with ConfigureAwait(false).
+            HttpResponseMessage responseGetAll =  await Client2.SendAsync(request2).ConfigureAwait(false);
 
             if (responseGetAll.StatusCode == HttpStatusCode.OK)
             {
-                string responseGetAllValues =  await responseGetAll.Content.ReadAsStringAsync();
+                string responseGetAllValues =  await responseGetAll.Content.ReadAsStringAsync().ConfigureAwait(false);
 
                 var xdoc = new XmlDocument { XmlResolver = null };
                 // Parsing here first makes malformed XML throw an XmlException before the DataSet
@@ -98,7 +100,7 @@ namespace imoAPI
             }
             else
             {
-                var hui = await responseGetAll.Content.ReadAsStringAsync();
+                var hui = await responseGetAll.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return DataSet.Tables[0];
             }
         }
@@ -415,7 +417,7 @@ namespace imoAPI
 
             try
             {
-                HttpResponseMessage response = await Client.SendAsync(request);
+                HttpResponseMessage response = await Client.SendAsync(request).ConfigureAwait(false);
 
                 if (response.StatusCode == HttpStatusCode.OK)
                 {
@@ -455,9 +457,9 @@ namespace imoAPI
 
             try
             {
-                HttpResponseMessage response = await Client.SendAsync(request);
+                HttpResponseMessage response = await Client.SendAsync(request).ConfigureAwait(false);
 
-                string responseString = await response.Content.ReadAsStringAsync();
+                string responseString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 Token tokenR = System.Text.Json.JsonSerializer.Deserialize<Token>(responseString);
                 
                 return tokenR;
@@ -488,7 +490,7 @@ namespace imoAPI
                      
             try
             {           
-                HttpResponseMessage response = await Client2.SendAsync(request2);
+                HttpResponseMessage response = await Client2.SendAsync(request2).ConfigureAwait(false);
                 string responseString = response.Content.ReadAsStringAsync().Result;
 
                 // This is a substring test on the raw body. Any response containing "True"

@@ -1,10 +1,7 @@
-using lorveTo.Analysis.State;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using lorveTo.Shared;
 using System.Data;
-using zaldatoReader;
 
 namespace lorveTo.Analysis
 {

@@ -11,6 +11,8 @@ namespace lorveTo.Analysis
         {
             Analyze_DbsDB.GemeindeDB = new DataTable();
             Analyze_DbsDB.OrtschaftDB = new DataTable();
+            Analyze_DbsDB.DbsGemeindeElements = new List<Analyze_DbElement>();
+            Analyze_DbsDB.DbsOrtschaftElements = new List<Analyze_DbElement>();
         }
 
         public static void LoadDB(GemeindeAuswahl auswahl)
@@ -25,11 +27,12 @@ namespace lorveTo.Analysis
 
         public static void AddDBOrtschaft(OrtschaftAuswahl auswahl)
         {
-            Analyze_Retriever.GetOrtschaftDt(auswahl);
+            Analyze_DbsDB.DbsOrtschaftElements.Add(new Analyze_DbElement { GUID = System.Guid.NewGuid().ToString(), dataTable = Analyze_Retriever.GetOrtschaftDt(auswahl) });
         }
 
         public static void AddDBGemeinde(GemeindeAuswahl auswahl)
         {
+            Analyze_DbsDB.DbsGemeindeElements.Add(new Analyze_DbElement { GUID = System.Guid.NewGuid().ToString(), dataTable = Analyze_Retriever.GetGemeindeDt(auswahl) });
         }
 
         public static DataTable RetriveDataTable(string GUID)

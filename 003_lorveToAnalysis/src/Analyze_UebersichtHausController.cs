@@ -190,16 +190,15 @@ namespace lorveTo.Analysis
         //----------------------------------
         public static string ZTextErsterInserat()
         {
-           // Ordering descending and taking the first gives the newest date, despite the method
-           // name; with no listings FirstOrDefault yields DateTime.MinValue, shown as
-           // "01.01.0001".
-           return RetriveDB().OrderByDescending(result => result.DateTime).Select(result => result.DateTime).FirstOrDefault().ToString("dd.MM.yyyy");
+           // Ascending order gives the oldest date; with no listings FirstOrDefault yields
+           // DateTime.MinValue, shown as "01.01.0001".
+           return RetriveDB().OrderBy(result => result.DateTime).Select(result => result.DateTime).FirstOrDefault().ToString("dd.MM.yyyy");
             
         }
         public static string ZTextLetztesInserat()
         {
-            // Ascending order gives the oldest date; an empty store also prints "01.01.0001".
-            return RetriveDB().OrderBy(result => result.DateTime).Select(result => result.DateTime).FirstOrDefault().ToString("dd.MM.yyyy");
+            // Descending order gives the newest date; an empty store also prints "01.01.0001".
+            return RetriveDB().OrderByDescending(result => result.DateTime).Select(result => result.DateTime).FirstOrDefault().ToString("dd.MM.yyyy");
 
         }
         //----------------------------------

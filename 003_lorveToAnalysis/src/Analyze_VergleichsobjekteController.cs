@@ -190,8 +190,9 @@ namespace lorveTo.Analysis
             else
             {
                 // The new table comes from the surviving rows and takes their column layout; the
-                // table name is not carried over.
+                // table name is not carried over, so it is set again for WriteXml.
                 Analyze_VergleichsobjekteDB.WorkTable = aq.CopyToDataTable();
+                Analyze_VergleichsobjekteDB.WorkTable.TableName = "VERGLEICHSOBJEKTE";
             }
             ConvertDataTableToAnalyze_InseratElements();
         }
