@@ -875,7 +875,7 @@ namespace jalreLin
 
                 GemeindeAuswahl zuem = new GemeindeAuswahl();
                 zuem.GemeindeDBaseId = GemId;
-                zuem.IdArt = AuswahlNachIdOderDbase.Dbase;
+                zuem.IdArt = AuswahlNachIdOderDbase.dbaseId;
                 EventGemeindeAnalysierenFull eventGemeindeAnalysierenFull = new EventGemeindeAnalysierenFull
                 {
                     GemeindeAuswahlEvent = zuem
@@ -896,7 +896,7 @@ namespace jalreLin
                 Console.WriteLine("FOLGENDER RECORD ORTSCHAFT WIRD GESUCHT: >" + mythirdvalues[0].Trim() + "<");
                 OrtschaftAuswahl andwischoose = new OrtschaftAuswahl();
                 andwischoose.OrtschaftDBaseId = OrtId;
-                andwischoose.IdArt = AuswahlNachIdOderDbase.Dbase;
+                andwischoose.IdArt = AuswahlNachIdOderDbase.dbaseId;
                 EventOrtschaftAnalysierenFull EventOrtschaftAnalysierenFull = new EventOrtschaftAnalysierenFull
                 {
                     OrtschaftAuswahlEvent = andwischoose
@@ -989,7 +989,7 @@ namespace jalreLin
             };
             Console.WriteLine("POINT1: X>" + analyze_ErsterClick.Point_X.ToString() + "< Y:>" + analyze_ErsterClick.Point_Y.ToString() + "<");
             Console.WriteLine("POINT2: X>" + analyze_ZweiterClick.Point_X.ToString() + "< Y:>" + analyze_ZweiterClick.Point_Y.ToString() + "<");
-            ModusRegion modusRegionEnu = ModusRegion.Neu;
+            ModusRegion modusRegionEnu = ModusRegion.NeueRegion;
             using (ImoCommander_RegionContext ImoCommander_AuswahlOrtschaft = new ImoCommander_RegionContext(regionerfasser, modusRegionEnu))
             {
                 if (ImoCommander_AuswahlOrtschaft.ShowDialog() == DialogResult.OK)
@@ -1055,7 +1055,7 @@ namespace jalreLin
 
                 RegionAuswahl RegionAuswahlonyesso = Analyze_RegionController.RetriveInfosOfRegion(GemId);
 
-                ModusRegion modusRegionEnu = ModusRegion.Bearbeiten;
+                ModusRegion modusRegionEnu = ModusRegion.RegionAnpassen;
                 using (ImoCommander_RegionContext ImoCommander_RegionContext = new ImoCommander_RegionContext(RegionAuswahlonyesso, modusRegionEnu))
                 {
                     if (ImoCommander_RegionContext.ShowDialog() == DialogResult.OK)
