@@ -19,10 +19,9 @@ mysql -uroot < database/imoCommander.sql
 
 dotnet build imoCommander.sln -c Release -nologo -v q
 
-pidfile=/tmp/imoCommander-service.pid
-[ -f "$pidfile" ] && kill "$(cat "$pidfile")" 2>/dev/null || true
+pkill -f "ListingService.dll --urls http://127.0.0.1:5080" && sleep 1
 (cd stubs/ListingService/bin/Release/net10.0 &&
-  nohup dotnet ListingService.dll --urls http://127.0.0.1:5080 >/tmp/imoCommander-service.log 2>&1 & echo $! >"$pidfile")
+  nohup dotnet ListingService.dll --urls http://127.0.0.1:5080 >/tmp/imoCommander-service.log 2>&1 &)
 for _ in $(seq 60); do
   curl -sf -o /dev/null -I http://127.0.0.1:5080/ && exit 0
   sleep 1
