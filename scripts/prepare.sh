@@ -14,14 +14,14 @@ if [ ${#missing[@]} -gt 0 ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y "${missing[@]}"
 fi
 
-service mariadb start >/dev/null
+service mariadb start </dev/null >/dev/null 2>&1
 mysql -uroot < database/imoCommander.sql
 
 dotnet build imoCommander.sln -c Release -nologo -v q
 
 pkill -f "ListingService.dll --urls http://127.0.0.1:5080" && sleep 1
 (cd stubs/ListingService/bin/Release/net10.0 &&
-  nohup dotnet ListingService.dll --urls http://127.0.0.1:5080 >/tmp/imoCommander-service.log 2>&1 &)
+  exec nohup dotnet ListingService.dll --urls http://127.0.0.1:5080 </dev/null >/tmp/imoCommander-service.log 2>&1) &
 for _ in $(seq 60); do
   curl -sf -o /dev/null -I http://127.0.0.1:5080/ && exit 0
   sleep 1
