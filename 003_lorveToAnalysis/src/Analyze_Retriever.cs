@@ -14,9 +14,15 @@ namespace lorveTo.Analysis
     /// </summary>
     public static class Analyze_Retriever
     {
+        /// <summary>One model object per row of the table.</summary>
+        private static List<T> Elemente<T>(DataTable dt, System.Func<DataRow, T> element)
+        {
+            return dt.Rows.Cast<DataRow>().Select(element).ToList();
+        }
+
         private static List<Analyze_InseratElement> Inserate(DataTable dt, InseratElementLaenge laenge)
         {
-            return dt.Rows.Cast<DataRow>().Select(row => new Analyze_InseratElement(row, laenge)).ToList();
+            return Elemente(dt, row => new Analyze_InseratElement(row, laenge));
         }
 
         public static List<Analyze_InseratElement> GetGemeinde(GemeindeAuswahl auswahl)
@@ -68,17 +74,17 @@ namespace lorveTo.Analysis
 
         public static List<Analyze_GemInsAnaElement> GetGemInsAnalytics(int idGemeinde)
         {
-            return new APITransformedData().GetAnalyze_GemInsAnaElementByGemeinde(idGemeinde).Rows.Cast<DataRow>().Select(row => new Analyze_GemInsAnaElement(row)).ToList();
+            return Elemente(new APITransformedData().GetAnalyze_GemInsAnaElementByGemeinde(idGemeinde), row => new Analyze_GemInsAnaElement(row));
         }
 
         public static List<Analyze_GemInsLeerElement> GetInsLeer(int idGemeinde)
         {
-            return new APITransformedData().GetAnalyze_GemInsLeerElementByGemeinde(idGemeinde).Rows.Cast<DataRow>().Select(row => new Analyze_GemInsLeerElement(row)).ToList();
+            return Elemente(new APITransformedData().GetAnalyze_GemInsLeerElementByGemeinde(idGemeinde), row => new Analyze_GemInsLeerElement(row));
         }
 
         public static List<Analyze_GemInsSteuerElement> GetGemInsSteuer(int idGemeinde)
         {
-            return new APITransformedData().GetAnalyze_GemInsSteuerElementByGemeinde(idGemeinde).Rows.Cast<DataRow>().Select(row => new Analyze_GemInsSteuerElement(row)).ToList();
+            return Elemente(new APITransformedData().GetAnalyze_GemInsSteuerElementByGemeinde(idGemeinde), row => new Analyze_GemInsSteuerElement(row));
         }
 
         /// <summary>

@@ -105,9 +105,7 @@ namespace EGIS.Controls
         public void ZoomToSelection()
         {
             var points = layers.SelectMany(l => l.SelectedRecordIndices.Where(i => i >= 0 && i < l.Records.Count).SelectMany(i => l.Records[i])).SelectMany(p => p).ToList();
-            if (points.Count == 0) return;
-            double minX = points.Min(p => p.X), minY = points.Min(p => p.Y);
-            FitToExtent(new RectangleF((float)minX, (float)minY, (float)(points.Max(p => p.X) - minX), (float)(points.Max(p => p.Y) - minY)));
+            if (points.Count > 0) FitToExtent(ShapeFile.Bounds(points));
         }
 
         public PointD PixelCoordToGisPoint(int x, int y)

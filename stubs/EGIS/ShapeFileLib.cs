@@ -151,11 +151,7 @@ namespace EGIS.ShapeFileLib
             }
             RenderSettings = new RenderSettings(new DbfReader(dbfStream));
             var all = Records.SelectMany(r => r).SelectMany(p => p).ToList();
-            if (all.Count > 0)
-            {
-                double minX = all.Min(p => p.X), minY = all.Min(p => p.Y);
-                Extent = new RectangleF((float)minX, (float)minY, (float)(all.Max(p => p.X) - minX), (float)(all.Max(p => p.Y) - minY));
-            }
+            if (all.Count > 0) Extent = Bounds(all);
             foreach (Stream stream in new[] { shxStream, shpStream, dbfStream }) if (stream is FileStream) stream.Dispose();
         }
 
@@ -169,6 +165,13 @@ namespace EGIS.ShapeFileLib
         internal List<PointD[][]> Records { get; } = new List<PointD[][]>();
 
         public IEnumerable<int> SelectedRecordIndices => selected.OrderBy(i => i);
+
+        /// <summary>The smallest rectangle that holds all the points; there must be one at least.</summary>
+        internal static RectangleF Bounds(IList<PointD> points)
+        {
+            double minX = points.Min(p => p.X), minY = points.Min(p => p.Y);
+            return new RectangleF((float)minX, (float)minY, (float)(points.Max(p => p.X) - minX), (float)(points.Max(p => p.Y) - minY));
+        }
 
         public ShapeFileEnumerator GetShapeFileEnumerator() => new ShapeFileEnumerator(Records.Count);
 
