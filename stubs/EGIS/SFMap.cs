@@ -195,6 +195,7 @@ namespace EGIS.Controls
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            Focus();
             if (e.Button == MouseButtons.Left && PanSelectMode == PanSelectMode.Pan) dragFrom = e.Location;
             dragged = false;
             base.OnMouseDown(e);
