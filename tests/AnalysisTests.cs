@@ -153,6 +153,12 @@ namespace imoCommander.Tests
             Assert.Equal(new[] { 800.0, 900000.0 }, new[] { objekte.Points.Single().XValue, objekte.Points[0].YValues[0] });
             Analyze_VergleichsobjekteController.DeleteEntry(2);
             Assert.Empty(Analyze_VergleichsobjekteDB.VergleichsObjekte);
+
+            Analyze_VergleichsobjekteController.AddRowToWorkTable(3, "Haus", "Mietpreis pro Monat", "Wohnfläche", 160, 4000, "EFH");
+            Analyze_VergleichsobjekteController.AddRowToWorkTable(4, "Haus", "Mietpreis pro Woche", "Wohnfläche", 160, 900, "Ferienhaus");
+            Analyze_VergleichsobjekteController.ConvertDataTableToAnalyze_InseratElements();
+            objekte = Analyze_MietHausController.Scatter_STD(new Chart(), AnalyseDataBase.gemeinde).Series.Single(s => s.Name == "OBJEKTE102");
+            Assert.Equal(4000.0, objekte.Points.Single().YValues[0]);
         }
 
         [Fact]

@@ -1,6 +1,11 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using imoAPI;
 using Xunit;
 
@@ -48,7 +53,7 @@ namespace imoCommander.Tests
         }
 
         [Fact]
-        public void DataWithoutTokenIsEmpty()
+        public void DataWithoutTokenOrTableIsEmpty()
         {
             APIController.RunLogin("demo", "falsch");
 
@@ -56,6 +61,31 @@ namespace imoCommander.Tests
 
             Assert.Empty(dt.Columns.Cast<DataColumn>());
             Assert.Empty(dt.Rows.Cast<DataRow>());
+
+            // An answer whose XML holds no table at all.
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:5081/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                byte[] body = Encoding.UTF8.GetBytes("<NewDataSet />");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+            Uri address = APIController.ServiceAddress;
+            APIController.ServiceAddress = new Uri("http://127.0.0.1:5081/");
+            try
+            {
+                dt = new APITransformedData().SearchGemeindeAuswahl("Zug");
+            }
+            finally
+            {
+                APIController.ServiceAddress = address;
+                listener.Close();
+            }
+
+            Assert.Empty(dt.Columns.Cast<DataColumn>());
         }
     }
 
@@ -90,6 +120,16 @@ namespace imoCommander.Tests
             Assert.Equal(80, api.GetAnalyze_InseratElementLongByGemeinde(4).Rows.Count);
             // Houses 1 and 2 lie at 8.4775/47.37 and 8.4875/47.37.
             Assert.Equal(16, api.GetAnalyze_InseratElementByRegion(8.47, 47.365, 8.49, 47.375).Rows.Count);
+            CultureInfo kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(16, api.GetAnalyze_InseratElementByRegion(8.47, 47.365, 8.49, 47.375).Rows.Count);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultur;
+            }
             DataRow inserat = api.GetAnalyze_InseratElementByInseratNr(100013).Rows.Cast<DataRow>().Single();
             Assert.Equal(1, inserat["idhaus"]);
         }

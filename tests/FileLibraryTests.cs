@@ -33,7 +33,7 @@ namespace imoCommander.Tests
         }
 
         [Fact]
-        public void CsvFileReadsIntoListAndTableDroppingEmptyFields()
+        public void CsvFileReadsIntoListAndTableKeepingEmptyFields()
         {
             string path = Write("a.csv", "a;;c\nd;e;f\n");
             var reader = new lorveToReadCSV();
@@ -41,7 +41,7 @@ namespace imoCommander.Tests
             Assert.Equal(new[] { "a;;c", "d;e;f" }, reader.ReadCSVToList(path));
             DataTable dt = reader.ReadCSVToDataTable(path, 3);
             Assert.Equal(new[] { "_00", "_01", "_02" }, new[] { dt.Columns[0].ColumnName, dt.Columns[1].ColumnName, dt.Columns[2].ColumnName });
-            Assert.Equal(new object[] { "a", "c", DBNull.Value }, dt.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "a", "", "c" }, dt.Rows[0].ItemArray);
             Assert.Equal(new object[] { "d", "e", "f" }, dt.Rows[1].ItemArray);
         }
 
@@ -76,12 +76,13 @@ namespace imoCommander.Tests
         }
 
         [Fact]
-        public void CsvWriteErrorIsReturnedAsText()
+        public void CsvWriteErrorIsReturnedAsTextOrThrownByTheConstructor()
         {
             string answer = new lorveToWriteCSV().WriteCSV(Path.Combine(dir, "kein", "ordner.csv"), Table());
 
             Assert.NotEqual("Das CSV File wurde erfolgreich geschrieben!", answer);
             Assert.False(string.IsNullOrEmpty(answer));
+            Assert.Equal(answer, Assert.Throws<IOException>(() => new lorveToWriteCSV(Path.Combine(dir, "kein", "ordner.csv"), Table())).Message);
         }
 
         [Fact]

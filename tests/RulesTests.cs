@@ -47,7 +47,7 @@ namespace imoCommander.Tests
             Assert.Equal(new[] { 167, 2000, 20 }, new[] { jahrProM2.PreisProMonat, jahrProM2.PreisProJahr, jahrProM2.PreisProM2ProJahr });
             Assert.Equal(new[] { 2000, 24000, 240 }, new[] { jahr.PreisProMonat, jahr.PreisProJahr, jahr.PreisProM2ProJahr });
             Assert.Equal(new[] { 2000, 24000, 300 }, new[] { monat.PreisProMonat, monat.PreisProJahr, monat.PreisProM2ProJahr });
-            Assert.Equal(new[] { 50, 1000 }, new[] { monatProM2.Flaeche, monatProM2.PreisProMonat });
+            Assert.Equal(new[] { 50, 1000, 20, 12000, 240 }, new[] { monatProM2.Flaeche, monatProM2.PreisProMonat, monatProM2.PreisProM2, monatProM2.PreisProJahr, monatProM2.PreisProM2ProJahr });
             Assert.Equal(ObjektFlaechenArts.Nutzfläche, monatProM2.ObjektFlaechenArt);
             Assert.Equal(1521, Inserat("Ferienwohnung", "Mietpreis pro Tag", 50, 0).PreisProMonat);
             Assert.Equal(1733, Inserat("Ferienwohnung", "MietpreisProWoche", 400, 0).PreisProMonat);

@@ -93,9 +93,10 @@ namespace imoAPI
                 XmlReader xmlReader = XmlReader.Create(stringReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
 
                 // The placeholder is removed so that Tables[0] is the first table the response XML
-                // defines. Without this, index 0 would still be the empty placeholder.
+                // defines; a response that defines none gets the placeholder back.
                 DataSet.Tables.Clear();
                 DataSet.ReadXml(xmlReader);
+                if (DataSet.Tables.Count == 0) DataSet.Tables.Add(Tablea);
                 return DataSet.Tables[0];
             }
             else
@@ -163,7 +164,7 @@ namespace imoAPI
         /// </summary>
         public DataTable GetAnalyze_InseratElementByRegion(double point1_X, double point1_Y, double point2_X, double point2_Y) 
         {
-            string requestUri = $"/api/GetAnalyze_InseratElementByRegion?point1_X={point1_X}&point1_Y={point1_Y}&point2_X={point2_X}&point2_Y={point2_Y}";
+            string requestUri = FormattableString.Invariant($"/api/GetAnalyze_InseratElementByRegion?point1_X={point1_X}&point1_Y={point1_Y}&point2_X={point2_X}&point2_Y={point2_Y}");
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;
@@ -227,7 +228,7 @@ namespace imoAPI
                 
         public DataTable SearchOrtschaftAuswahl(string ortschaft, int plz)
         {
-            string requestUri = $"/api/SearchOrtschaftAuswahl?ortschaft={ortschaft}&plz={plz}";
+            string requestUri = $"/api/SearchOrtschaftAuswahl?ortschaft={Uri.EscapeDataString(ortschaft)}&plz={plz}";
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;
@@ -235,7 +236,7 @@ namespace imoAPI
 
         public DataTable SearchOrtschaftAuswahl(string ortschaft)
         {
-            string requestUri = $"/api/SearchOrtschaftAuswahl?ortschaft={ortschaft}";
+            string requestUri = $"/api/SearchOrtschaftAuswahl?ortschaft={Uri.EscapeDataString(ortschaft)}";
             Console.WriteLine(requestUri);
             var task = GetRequestedTable(requestUri);
             task.Wait();
@@ -252,7 +253,7 @@ namespace imoAPI
 
         public DataTable SearchGemeindeAuswahl(string gemeinde, string kanton)
         {
-            string requestUri = $"/api/SearchGemeindeAuswahl?gemeinde={gemeinde}&kanton={kanton}";
+            string requestUri = $"/api/SearchGemeindeAuswahl?gemeinde={Uri.EscapeDataString(gemeinde)}&kanton={Uri.EscapeDataString(kanton)}";
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;
@@ -260,7 +261,7 @@ namespace imoAPI
 
         public DataTable SearchGemeindeAuswahl(string gemeinde)
         {
-            string requestUri = $"/api/SearchGemeindeAuswahl?gemeinde={gemeinde}";
+            string requestUri = $"/api/SearchGemeindeAuswahl?gemeinde={Uri.EscapeDataString(gemeinde)}";
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;
@@ -268,7 +269,7 @@ namespace imoAPI
 
         public DataTable SearchHausAuswahl(string adresse, string ortschaft, int plz)
         {
-            string requestUri = $"/api/SearchHausAuswahl?adresse={adresse}&ortschaft={ortschaft}&plz={plz}";
+            string requestUri = $"/api/SearchHausAuswahl?adresse={Uri.EscapeDataString(adresse)}&ortschaft={Uri.EscapeDataString(ortschaft)}&plz={plz}";
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;
@@ -276,7 +277,7 @@ namespace imoAPI
 
         public DataTable SearchHausAuswahl(string adresse, string ortschaft)
         {
-            string requestUri = $"/api/SearchHausAuswahl?adresse={adresse}&ortschaft={ortschaft}";
+            string requestUri = $"/api/SearchHausAuswahl?adresse={Uri.EscapeDataString(adresse)}&ortschaft={Uri.EscapeDataString(ortschaft)}";
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;
@@ -284,7 +285,7 @@ namespace imoAPI
 
         public DataTable SearchHausAuswahl(string adresse)
         {
-            string requestUri = $"/api/SearchHausAuswahl?adresse={adresse}";
+            string requestUri = $"/api/SearchHausAuswahl?adresse={Uri.EscapeDataString(adresse)}";
             var task = GetRequestedTable(requestUri);
             task.Wait();
             return task.Result;

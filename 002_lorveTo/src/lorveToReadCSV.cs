@@ -39,8 +39,7 @@ namespace lorveTo
         }
 
         /// <summary>
-        /// Empty fields are dropped before mapping, so a line such as "a;;c" fills columns 0 and 1
-        /// and later values move left.
+        /// Empty fields are kept, so a line such as "a;;c" fills columns 0, 1 and 2.
         /// </summary>
         public DataTable ReadCSVToDataTable(string path, int dtColumns)
         {
@@ -62,7 +61,7 @@ namespace lorveTo
                 // Every line becomes a row, including a header line if the file has one.
                 foreach (var item in list)
                 {
-                    var split = item.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                    var split = item.Split(new string[] { ";" }, StringSplitOptions.None);
                     var dtRow = dt.NewRow();
 
                     for (int i = 0; i < split.Length; i++)
@@ -88,8 +87,7 @@ namespace lorveTo
         }
 
         /// <summary>
-        /// Same conversion from an in-memory buffer, but empty fields are kept, so "a;;c" fills
-        /// columns 0, 1 and 2.
+        /// Same conversion from an in-memory buffer.
         /// </summary>
         public DataTable ReadCSVToDataTable(byte[] bt, int dtColumns)
         {
@@ -118,8 +116,7 @@ namespace lorveTo
 
                 foreach (var item in file)
                 {
-                    // StringSplitOptions.None keeps positions stable, while the path overload
-                    // drops empty fields.
+                    // StringSplitOptions.None keeps positions stable, as in the path overload.
                     var split = item.Split(new string[] { ";" }, StringSplitOptions.None);
                     var dtRow = dt.NewRow();
 

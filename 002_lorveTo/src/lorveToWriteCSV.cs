@@ -12,7 +12,8 @@ namespace lorveTo
     {
         public lorveToWriteCSV(string path, DataTable dt)
         {
-            WriteCSV(path, dt);
+            string result = WriteCSV(path, dt);
+            if (result != "Das CSV File wurde erfolgreich geschrieben!") throw new IOException(result);
         }
 
         public lorveToWriteCSV()
@@ -100,10 +101,9 @@ namespace lorveTo
                     output = output + columnsEnclosed + content + columnsEscaped + columnsSeperated;
                 }
 
-                // Removes just one trailing character, which matches the separator only when it is
-                // one character long; a table with no columns leaves an empty string and this
-                // throws.
-                output = output.Remove(output.Length - 1, 1);
+                // Removes the trailing separator; a table with no columns leaves an empty string
+                // and this throws for a non-empty separator.
+                output = output.Remove(output.Length - columnsSeperated.Length, columnsSeperated.Length);
 
                 toWrite.Add(output);
             }

@@ -517,8 +517,9 @@ namespace lorveTo.Analysis
             {
 
 
-                // For a year with no listings this gives 0, so the legend reads "JAHR: 0 (0)".
-                var years_datetime = groupedInserat.Select(result => result.DateTime.Year).FirstOrDefault();
+                // The year comes from the group's place in the reversed list, so a year with no
+                // listings still shows its own year, as in "JAHR: 2010 (0)".
+                var years_datetime = DateTime.Now.Year - inseratListeGroupedByJahr.IndexOf(groupedInserat);
 
 
 

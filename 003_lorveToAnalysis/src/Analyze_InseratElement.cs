@@ -142,7 +142,7 @@ namespace lorveTo.Analysis
         }
 
         /// <summary>
-        /// The order matters: area before per-m2 price, price type before monthly price and
+        /// The order matters: area and price type before per-m2 price, price type before monthly price and
         /// rent/buy flag, per-m2 price before the yearly figures, and type and area before the
         /// short description.
         /// </summary>
@@ -150,8 +150,8 @@ namespace lorveTo.Analysis
         {
             SetFlaeche();
             SetPreis();
-            SetPreisProM2();
             SetArtPreis();
+            SetPreisProM2();
             SetPreisProMonat();
             SetObjektArt();
             SetMieteOderKaufen();
@@ -681,13 +681,15 @@ namespace lorveTo.Analysis
         private void SetPreisProM2()
         {
             // Requires a positive area to avoid division by zero. Example: 1'200'000 over 120 m2
-            // gives 10000. The float quotient is rounded by Convert.ToInt32.
+            // gives 10000. The float quotient is rounded by Convert.ToInt32. A price per m2 is
+            // taken as it is.
             if (Flaeche > 0)
             {
                 float preisFloat = System.Convert.ToSingle(Preis);
                 float flaecheFloat = System.Convert.ToSingle(Flaeche);
 
                 float d = preisFloat / flaecheFloat;
+                if (ObjektArtPreises == ObjektArtPreis.JährlicherMietpreisProM2 | ObjektArtPreises == ObjektArtPreis.MonatlicherMietpreisProM2 | ObjektArtPreises == ObjektArtPreis.KaufpreisProM2) d = preisFloat;
 
                 PreisProM2 = System.Convert.ToInt32(d);
                 HasPreisProM2 = true;
@@ -729,8 +731,6 @@ namespace lorveTo.Analysis
                 if (HasPreisProM2)
                 {
                     HasPreisProJahr = true;
-                    // Uses the already rounded per-m2 value, so the result can differ from Preis *
-                    // 12 for the same listing.
                     PreisProJahr = PreisProM2 * 12 * Flaeche;
                 }
             }
@@ -792,8 +792,8 @@ namespace lorveTo.Analysis
                 zimmerOV = (string)Row["objektZimmer"];
 
                 // Turns half-room notation into a decimal part before parsing.
-                zimmerOV = zimmerOV.Replace("1/2", ".5");
-                zimmerOV = zimmerOV.Replace("'½'", ".5");
+                zimmerOV = zimmerOV.Replace(" ", "").Replace("1/2", ".5");
+                zimmerOV = zimmerOV.Replace("½", ".5");
                 zimmerOV = zimmerOV.Replace(".1", "");
             }
 

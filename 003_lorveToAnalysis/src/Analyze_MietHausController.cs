@@ -452,14 +452,15 @@ namespace lorveTo.Analysis
 
         /// <summary>
         /// The reference objects come from one shared list that does not depend on the chosen
-        /// database. They get the same rental and floor area filter as the listings.
+        /// database. They get the same filters as the listings.
         /// </summary>
         private static List<Analyze_InseratElement> RetriveVergleichsHaus(AnalyseDataBase db)
         {
             var results = RetriveVergleichsObjekte()
                 .Where(result => result.IsMiete)
                 .Where(result => result.HasFlaeche)
-                .Where(result => result.ObjektArtPreises == ObjektArtPreis.Kaufpreis | result.ObjektArtes == ObjektArt.Doppeleinfamilienhaus | result.ObjektArtes == ObjektArt.Haus | result.ObjektArtes == ObjektArt.Mehrfamilienhaus | result.ObjektArtes == ObjektArt.Stadthaus | result.ObjektArtes == ObjektArt.Terrassenhaus | result.ObjektArtes == ObjektArt.Reihenhaus | result.ObjektArtes == ObjektArt.Bauernhaus);
+                .Where(result => result.ObjektArtPreises == ObjektArtPreis.MietpreisProMonat | result.ObjektArtPreises == ObjektArtPreis.MietpreisProJahr)
+                .Where(result => result.ObjektArtes == ObjektArt.Doppeleinfamilienhaus | result.ObjektArtes == ObjektArt.Haus | result.ObjektArtes == ObjektArt.Mehrfamilienhaus | result.ObjektArtes == ObjektArt.Stadthaus | result.ObjektArtes == ObjektArt.Terrassenhaus | result.ObjektArtes == ObjektArt.Reihenhaus | result.ObjektArtes == ObjektArt.Bauernhaus);
             return results.ToList();
         }
 

@@ -66,9 +66,9 @@ namespace lorveTo.Analysis
             // truncated. For example, 250,000 gives 25 and 9,999 gives 0.
             var prozent = db.ActualInside / 10000;
             float prozentF = Convert.ToSingle(prozent);
-            // The bar length is that percent of the 220 px grey track. For example, 25 % gives 220
-            // * 0.25 = 55 px.
-            int balkenLänge = Convert.ToInt16(220 * (prozentF / 100));
+            // The bar length is that percent of the 220 px grey track, at most the whole track. For
+            // example, 25 % gives 220 * 0.25 = 55 px.
+            int balkenLänge = Convert.ToInt16(220 * (Math.Min(prozentF, 100) / 100));
 
 
             Label labelProzent = new Label();

@@ -213,9 +213,7 @@ namespace jalreLin
         }
         public override Color ImageMarginGradientMiddle
         {
-            // The middle colour carries a green component, unlike its grey begin and end
-            // neighbours.
-            get { return Color.FromArgb(18, 64, 18); }
+            get { return Color.FromArgb(18, 18, 18); }
         }
         public override Color ImageMarginGradientEnd
         {

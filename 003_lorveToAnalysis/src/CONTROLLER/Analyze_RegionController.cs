@@ -67,13 +67,13 @@ namespace lorveTo.Analysis.CONTROLLER
         }
 
         /// <summary>
-        /// Clears first, so the file fully replaces the regions in memory instead of being merged
-        /// into them.
+        /// Clears after the file is read, so the file fully replaces the regions in memory instead
+        /// of being merged into them, and a file that cannot be read leaves them as they are.
         /// </summary>
         public static void ReadRegionsFromFile()
         {
-            Analyze_RegionDB.Analyze_Regions.Clear();
             ReadDataTable();
+            Analyze_RegionDB.Analyze_Regions.Clear();
             ConvertDataTableToAnalyze_RegionElements();
         }
 
