@@ -142,9 +142,9 @@ namespace lorveTo.Analysis
         }
 
         /// <summary>
-        /// The order matters: area and price type before per-m2 price, price type before monthly price and
-        /// rent/buy flag, per-m2 price before the yearly figures, and type and area before the
-        /// short description.
+        /// The order matters: area and price type before per-m2 price, price type before monthly
+        /// price and rent/buy flag, per-m2 price before the yearly figures, and type and area
+        /// before the short description.
         /// </summary>
         private void ProcessShort()
         {
