@@ -21,8 +21,8 @@ namespace imoCommander.Tests
             Service.Login();
 
             Assert.Equal(APIController.ApiLoginStatusRaport.ReachableToken, APIController.LoginStatusRaport);
-            Assert.False(string.IsNullOrEmpty(Accsess_Token.Access_Token));
-            Assert.Equal("demo", Accsess_Token.Token.userName);
+            Assert.False(string.IsNullOrEmpty(AccessToken.Access_Token));
+            Assert.Equal("demo", AccessToken.Token.userName);
         }
 
         [Fact]
@@ -31,7 +31,7 @@ namespace imoCommander.Tests
             APIController.RunLogin("demo", "falsch");
 
             Assert.Equal(APIController.ApiLoginStatusRaport.Reachable, APIController.LoginStatusRaport);
-            Assert.Null(Accsess_Token.Access_Token);
+            Assert.Null(AccessToken.Access_Token);
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace imoCommander.Tests
             }
 
             Assert.Equal(APIController.ApiLoginStatusRaport.NoInternet, APIController.LoginStatusRaport);
-            Assert.Equal("", Accsess_Token.Access_Token);
+            Assert.Equal("", AccessToken.Access_Token);
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace imoAPI
     /// Access_Token from here for its bearer header. Run the login first, or requests go out
     /// without a usable token.
     /// </summary>
-    public static class Accsess_Token
+    public static class AccessToken
     {
         public static string Access_Token { get; set; }
         public static  Token Token { get; set; }
@@ -59,24 +59,24 @@ namespace imoAPI
         {
             DataSet DataSet = new DataSet();
             // This placeholder is what a failed request returns, so Tables[0] exists on that path.
-            DataTable Tablea = new DataTable();
-            DataSet.Tables.Add(Tablea);
+            DataTable Placeholder = new DataTable();
+            DataSet.Tables.Add(Placeholder);
             var productValue = new ProductInfoHeaderValue("imoCom", "1.0");
             // ************************************* GET Inserat
-            HttpClient Client2 = new HttpClient();
+            HttpClient Client = new HttpClient();
             // A timeout of 1000 minutes lets very slow analysis queries finish instead of being
             // cut off by the default limit.
-            Client2.Timeout = TimeSpan.FromMinutes(1000);
-            Client2.BaseAddress = APIController.ServiceAddress;
-            Client2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
-            Client2.DefaultRequestHeaders.UserAgent.Add(productValue);
-            Client2.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Accsess_Token.Access_Token);
+            Client.Timeout = TimeSpan.FromMinutes(1000);
+            Client.BaseAddress = APIController.ServiceAddress;
+            Client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/xml"));
+            Client.DefaultRequestHeaders.UserAgent.Add(productValue);
+            Client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", AccessToken.Access_Token);
 
-            HttpRequestMessage request2 = new HttpRequestMessage(HttpMethod.Get, requestUri);
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri);
 
             // The getters block on this task, so no continuation may wait for the caller's (window)
             // thread: every await here and below runs on with ConfigureAwait(false).
-            HttpResponseMessage responseGetAll =  await Client2.SendAsync(request2).ConfigureAwait(false);
+            HttpResponseMessage responseGetAll =  await Client.SendAsync(request).ConfigureAwait(false);
 
             if (responseGetAll.StatusCode == HttpStatusCode.OK)
             {
@@ -96,12 +96,11 @@ namespace imoAPI
                 // defines; a response that defines none gets the placeholder back.
                 DataSet.Tables.Clear();
                 DataSet.ReadXml(xmlReader);
-                if (DataSet.Tables.Count == 0) DataSet.Tables.Add(Tablea);
+                if (DataSet.Tables.Count == 0) DataSet.Tables.Add(Placeholder);
                 return DataSet.Tables[0];
             }
             else
             {
-                var hui = await responseGetAll.Content.ReadAsStringAsync().ConfigureAwait(false);
                 return DataSet.Tables[0];
             }
         }
@@ -355,13 +354,13 @@ namespace imoAPI
             //gettnig token
             Task<Token> RunGetToken = GetTokenAsync(username, password);
             RunGetToken.Wait();
-            Accsess_Token.Token = RunGetToken.Result;
+            AccessToken.Token = RunGetToken.Result;
             // A failed token request yields a Token with an empty access_token. A rejected login
             // typically returns a body without that key, which leaves it null. IsNullOrEmpty below
             // treats both the same.
-            Accsess_Token.Access_Token = Accsess_Token.Token.access_token;
+            AccessToken.Access_Token = AccessToken.Token.access_token;
 
-            if (string.IsNullOrEmpty(Accsess_Token.Access_Token))
+            if (string.IsNullOrEmpty(AccessToken.Access_Token))
             {
                 TokenIsAquired = false;
             }
@@ -482,16 +481,16 @@ namespace imoAPI
         private static async Task<bool> CheckForFreigAsync()
         {
             var productValue = new ProductInfoHeaderValue("imoCom", "1.0");
-            HttpClient Client2 = new HttpClient();
-            Client2.BaseAddress = APIController.ServiceAddress;
-            Client2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            Client2.DefaultRequestHeaders.UserAgent.Add(productValue);
-            Client2.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Accsess_Token.Access_Token);
-            HttpRequestMessage request2 = new HttpRequestMessage(HttpMethod.Get, "api/GetFreigeschaltet");
+            HttpClient Client = new HttpClient();
+            Client.BaseAddress = APIController.ServiceAddress;
+            Client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            Client.DefaultRequestHeaders.UserAgent.Add(productValue);
+            Client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", AccessToken.Access_Token);
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, "api/GetFreigeschaltet");
                      
             try
             {           
-                HttpResponseMessage response = await Client2.SendAsync(request2).ConfigureAwait(false);
+                HttpResponseMessage response = await Client.SendAsync(request).ConfigureAwait(false);
                 string responseString = response.Content.ReadAsStringAsync().Result;
 
                 // This is a substring test on the raw body. Any response containing "True"
