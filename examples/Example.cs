@@ -23,8 +23,8 @@ namespace imoCommander.Example
             DataTable tabelle = new lorveToReadCSV().ReadCSVToDataTable("inserate.csv", 4);
             foreach (DataRow zeile in tabelle.Rows) Console.WriteLine(string.Join(" | ", zeile.ItemArray));
             Console.WriteLine(new lorveToWriteCSV().WriteCSV(Path.Combine(ordner, "inserate.csv"), tabelle));
-            new lorveTotXml().WriteDtXml(Path.Combine(ordner, "inserate.xml"), tabelle);
-            DataTable zurueck = new lorveTotXml().ReadDtXml(Path.Combine(ordner, "inserate.xml"));
+            new lorveToXml().WriteDtXml(Path.Combine(ordner, "inserate.xml"), tabelle);
+            DataTable zurueck = new lorveToXml().ReadDtXml(Path.Combine(ordner, "inserate.xml"));
             Console.WriteLine("aus XML gelesen: " + zurueck.Rows.Count + " Zeilen, erste: " + string.Join(" | ", zurueck.Rows[0].ItemArray));
 
             Console.WriteLine("== Vergleichsobjekte");

@@ -105,7 +105,7 @@ namespace imoCommander.Tests
         public void TableXmlIsWrittenAndReadBackAsText()
         {
             string path = Path.Combine(dir, "t.xml");
-            var xml = new lorveTotXml();
+            var xml = new lorveToXml();
 
             xml.WriteDtXml(path, Table());
             DataTable back = xml.ReadDtXml(path);

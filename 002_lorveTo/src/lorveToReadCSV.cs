@@ -23,13 +23,9 @@ namespace lorveTo
         /// </summary>
         public List<string> ReadCSVToList(string path)
         {
-            List<string> models = new List<string>();
-
             if (File.Exists(path))
             {
-                var file = File.ReadAllLines(path, Encoding.UTF8);
-                var output = file.ToList();
-                return output;
+                return File.ReadAllLines(path, Encoding.UTF8).ToList();
             }
 
             else
@@ -54,12 +50,10 @@ namespace lorveTo
                 // leave trailing columns null.
                 var dt = GetEmptyTable(dtColumns);
 
-                var list = file.ToList();
-
                 Console.WriteLine("...FILE READ. STARTING CONVERSION");
 
                 // Every line becomes a row, including a header line if the file has one.
-                foreach (var item in list)
+                foreach (var item in file)
                 {
                     var split = item.Split(new string[] { ";" }, StringSplitOptions.None);
                     var dtRow = dt.NewRow();

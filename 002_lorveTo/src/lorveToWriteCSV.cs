@@ -83,7 +83,6 @@ namespace lorveTo
         {
             List<string> toWrite = new List<string>();
             string output = "";
-            string csv = "";
             List<string> columns = new List<string>();
 
             foreach (DataColumn column in dt.Columns)

@@ -2,9 +2,9 @@ using System.Data;
 
 namespace lorveTo
 {
-    public class lorveTotXml
+    public class lorveToXml
     {
-        public lorveTotXml()
+        public lorveToXml()
         {
         }
 
@@ -22,9 +22,7 @@ namespace lorveTo
             ds.ReadXml(path);
             // Only the first table of the loaded DataSet is returned; a file with no tables makes
             // this throw.
-            var output = ds.Tables[0];
-
-            return output;
+            return ds.Tables[0];
         }
     }
 }
