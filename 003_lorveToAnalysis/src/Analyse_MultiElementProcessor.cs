@@ -42,12 +42,12 @@ namespace lorveTo.Analysis
         private void ProcessGen0()
         {
             // Linq Abfrage
-            IEnumerable<Analyze_InseratElement> queryLondonElements =
+            IEnumerable<Analyze_InseratElement> queryElements =
                 from result in Elements
                 select result;
 
             // füge Multi-Elemente hinzu
-            foreach (var item in queryLondonElements)
+            foreach (var item in queryElements)
             {
                 // Each listing is wrapped in a one-item list, so no listing is filtered out in
                 // this mode.
@@ -72,7 +72,7 @@ namespace lorveTo.Analysis
             foreach (var item in resultsGrouped)
             {
                 // Multielement 
-                Analyze_MultiElement mE = new Analyze_MultiElement(item.Select(result => result).ToList());
+                Analyze_MultiElement mE = new Analyze_MultiElement(item.ToList());
 
                 // add multi element
                 Analyze_HausDB.MultiElements.Add(mE);

@@ -13,7 +13,7 @@ namespace lorveTo.Analysis
     /// </summary>
     public class AnalyzeGemeinde
     {
-        private GemeindeAuswahl Gemeindeauswahls;
+        private GemeindeAuswahl Gemeindeauswahl;
 
         public string Titel { get; set; }
 
@@ -79,7 +79,7 @@ namespace lorveTo.Analysis
         {
 
 
-            this.Gemeindeauswahls = gemeindeauswahl;
+            this.Gemeindeauswahl = gemeindeauswahl;
 
             Objekte = new List<Analyze_InseratElement>();
             ObjekteArtenUndAnzahl = new List<string>();
@@ -108,7 +108,7 @@ namespace lorveTo.Analysis
         private void createTitel()
         {
             // The title is the selected municipality name, then " KANTON ", then the canton.
-            Titel = Gemeindeauswahls.GemeindeNameAusgewaehlt + " KANTON " + Gemeindeauswahls.GemeindeKantonAusgewaehlt;
+            Titel = Gemeindeauswahl.GemeindeNameAusgewaehlt + " KANTON " + Gemeindeauswahl.GemeindeKantonAusgewaehlt;
         }
         /// <summary>
         /// Turns each row into a short-form listing. anzahlObjekte counts every row, including

@@ -14,65 +14,65 @@ namespace lorveTo.Analysis
 
             // Rebuilds the area and drops every series first, so nothing from an earlier chart is
             // carried over.
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
 
-            // Each helper below adds its own series. Several of them call ChartSetup_00 again,
+            // Each helper below adds its own series. Several of them call ChartSetup again,
             // which clears all series added before that call.
             switch (settings.ChartAnalyseTyp)
             {
                 case ChartAnalyseTyp.Point_X_Flaeche_Y_Preis:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_Flaeche_Y_PreisProMonat:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_Flaeche_Y_PreisProM2:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_Flaeche_Y_PreisProM2ProJahr:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_Flaeche_Y_Preis_VerlaufsFarbe:
-                    chart1 = ChartHelperPoint_VerlaufsFarbe_03(chart1, settings);
+                    chart1 = ChartHelperPoint_VerlaufsFarbe(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_Flaeche_Y_PreisM2_VerlaufsFarbe:
-                    chart1 = ChartHelperPoint_VerlaufsFarbe_03(chart1, settings);
+                    chart1 = ChartHelperPoint_VerlaufsFarbe(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Balken_X_ZimmerAnzahl_Y_AnzahlInserate:
-                    chart1 = ChartHelperZimmer_04(chart1, settings);
+                    chart1 = ChartHelperZimmer(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_DateTime_Y_Preis:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_DateTime_Y_PreisProMonat:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_DateTime_Y_PreisProM2ProJahr:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Point_X_DateTime_Y_PreisProM2:
-                    chart1 = ChartHelperPoint_02(chart1, settings);
+                    chart1 = ChartHelperPoint(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Lines_X_Years_Y_LeereMiet:
-                    chart1 = ChartHelperLeerFlaecheMiet_06(chart1, settings);
+                    chart1 = ChartHelperLeerFlaecheMiet(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Lines_X_Years_Y_LeereKauf:
-                    chart1 = ChartHelperLeerFlaecheKauf_07(chart1, settings);
+                    chart1 = ChartHelperLeerFlaecheKauf(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Lines_X_Years_Y_LeereBestand:
-                    chart1 = ChartHelperLeerFlaecheBestand_08(chart1, settings);
+                    chart1 = ChartHelperLeerFlaecheBestand(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Lines_X_Years_Y_LeereEfhNeub:
-                    chart1 = ChartHelperLeerFlaecheEfhNeub_09(chart1, settings);
+                    chart1 = ChartHelperLeerFlaecheEfhNeub(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Balken_X_Years_Y_LeereZiffer:
-                    chart1 = ChartHelperLeerFlaecheZiffer_12(chart1, settings);
+                    chart1 = ChartHelperLeerFlaecheZiffer(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Balken_X_DateTime_Y_AnzahlInserate:
-                    chart1 = ChartHelperBalken_AnzahlInserate_13(chart1, settings);
+                    chart1 = ChartHelperBalken_AnzahlInserate(chart1, settings);
                     break;
                 case ChartAnalyseTyp.Kuchen:
-                    chart1 = ChartHelperPie_05(chart1, settings);
+                    chart1 = ChartHelperPie(chart1, settings);
                     break;
                 // Point, Balken and any unlisted type get only the empty, scaled area, plus
                 // comparison objects if there are any.
@@ -86,7 +86,7 @@ namespace lorveTo.Analysis
 
             // Runs after the type-specific helper, because those helpers may clear the series
             // collection. Added last, the comparison points are drawn over the listing points.
-            chart1 = ChartHelperAddVergleichsobjekte_10(chart1, settings);
+            chart1 = ChartHelperAddVergleichsobjekte(chart1, settings);
 
 
             return chart1;
@@ -97,7 +97,7 @@ namespace lorveTo.Analysis
         /// Resets the chart to a single dark area named CHARTAREA1 and applies axis limits from
         /// ChartRangeSetting. Any series already on the chart is removed.
         /// </summary>
-        static Chart ChartSetup_00(Chart chart1, ChartSettings settings)
+        static Chart ChartSetup(Chart chart1, ChartSettings settings)
         {
             chart1.ChartAreas.Clear();
             chart1.Series.Clear();
@@ -192,16 +192,16 @@ namespace lorveTo.Analysis
         }
         /// <summary>
         /// Draws listing points, one series for a single list or one series per MultiElement. X is
-        /// floor area or listing date, and Y is the value chosen in ChartHelperSetPointType_11.
+        /// floor area or listing date, and Y is the value chosen in ChartHelperSetPointType.
         /// </summary>
-        static Chart ChartHelperPoint_02(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperPoint(Chart chart1, ChartSettings settings)
         {
 
             if (!settings.HasMultiElements)
             {
                 // Setup runs again here, so this helper always starts from an empty series
                 // collection.
-                chart1 = ChartSetup_00(chart1, settings);
+                chart1 = ChartSetup(chart1, settings);
 
                 Series series = new Series();
 
@@ -233,7 +233,7 @@ namespace lorveTo.Analysis
                 {
                     DataPoint point = new DataPoint();
 
-                    point = ChartHelperSetPointType_11(point, settings.ChartAnalyseTyp, obj);
+                    point = ChartHelperSetPointType(point, settings.ChartAnalyseTyp, obj);
                     // AT1 and AT2 keep the listing number and house id on each point, so a
                     // selected point can be traced back to its listing.
                     point.SetCustomProperty("AT1", obj.InseratNummer.ToString());
@@ -251,7 +251,7 @@ namespace lorveTo.Analysis
             else if (settings.HasMultiElements)
             {
 
-                chart1 = ChartSetup_00(chart1, settings);
+                chart1 = ChartSetup(chart1, settings);
 
 
                 // Each element gets its own series, colour and legend text, so groups can be told
@@ -288,7 +288,7 @@ namespace lorveTo.Analysis
                     {
                         DataPoint point = new DataPoint();
 
-                        point = ChartHelperSetPointType_11(point, settings.ChartAnalyseTyp, obj);
+                        point = ChartHelperSetPointType(point, settings.ChartAnalyseTyp, obj);
                         point.SetCustomProperty("AT1", obj.InseratNummer.ToString());
                         point.SetCustomProperty("AT2", obj.HausId.ToString());
 
@@ -309,7 +309,7 @@ namespace lorveTo.Analysis
         /// Computes the 10th, 25th, 50th, 75th and 90th percentiles of PreisProMonat for each
         /// listing year. Each year is placed at January 1 of that year.
         /// </summary>
-        static Chart ChartHelperPoint_DateTimeLinesM2Preis_0201(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperPoint_DateTimeLinesM2Preis(Chart chart1, ChartSettings settings)
         {
 
 
@@ -449,7 +449,7 @@ namespace lorveTo.Analysis
         /// Draws one column per distinct listing timestamp, with the count of listings that share
         /// it.
         /// </summary>
-        static Chart ChartHelperBalken_AnzahlInserate_13(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperBalken_AnzahlInserate(Chart chart1, ChartSettings settings)
         {
             Series series = new Series();
 
@@ -488,7 +488,7 @@ namespace lorveTo.Analysis
         /// Draws one point series per year from 2006 to the current year. Newer years are drawn
         /// more opaque and older years fade out.
         /// </summary>
-        static Chart ChartHelperPoint_VerlaufsFarbe_03(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperPoint_VerlaufsFarbe(Chart chart1, ChartSettings settings)
         {
 
             List<List<Analyze_InseratElement>> inseratListeGroupedByJahr = new List<List<Analyze_InseratElement>>();
@@ -543,7 +543,7 @@ namespace lorveTo.Analysis
                 {
                     DataPoint point = new DataPoint();
 
-                    point = ChartHelperSetPointType_11(point, settings.ChartAnalyseTyp, obj);
+                    point = ChartHelperSetPointType(point, settings.ChartAnalyseTyp, obj);
                     point.SetCustomProperty("AT1", obj.InseratNummer.ToString());
 
                     point.SetCustomProperty("AT2", obj.HausId.ToString());
@@ -564,7 +564,7 @@ namespace lorveTo.Analysis
         /// Counts listings per exact Zimmer value and shows the counts as columns. Fractional room
         /// counts form their own columns.
         /// </summary>
-        static Chart ChartHelperZimmer_04(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperZimmer(Chart chart1, ChartSettings settings)
         {
             var grouped_Zimmer = settings.InseratObjekte
                 .GroupBy(result => result.Zimmer)
@@ -600,7 +600,7 @@ namespace lorveTo.Analysis
         /// <summary>
         /// Pie of listing counts per ObjektArtes. Each slice is labelled with its type and count.
         /// </summary>
-        static Chart ChartHelperPie_05(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperPie(Chart chart1, ChartSettings settings)
         {
             var grouped_PieObjectArt = settings.InseratObjekte
                 .GroupBy(result => result.ObjektArtes)
@@ -612,7 +612,7 @@ namespace lorveTo.Analysis
 
             // Setup clears every series first, so the pie is the only series and Series[0] below
             // refers to it.
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
             Series series = new Series();
 
             series.Legend = "LEGENDE1";
@@ -648,13 +648,13 @@ namespace lorveTo.Analysis
         /// Six line series, one per flat size from 1 to 6+ rooms, show vacant rental flats per
         /// year. All of them share the same year-ordered source.
         /// </summary>
-        static Chart ChartHelperLeerFlaecheMiet_06(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperLeerFlaecheMiet(Chart chart1, ChartSettings settings)
         {
             // Descending order by Jahr. A line series connects points in the order they are added.
             var leerObjekte_order = settings.LeerFlaecheObjekte.OrderByDescending(result => result.Jahr);
 
             // Clears earlier series, so only these six lines are shown.
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
 
             //series1
             Series series1 = new Series();
@@ -791,11 +791,11 @@ namespace lorveTo.Analysis
         /// <summary>
         /// Same layout as the rental chart, but with the vacant flats for sale per room count.
         /// </summary>
-        static Chart ChartHelperLeerFlaecheKauf_07(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperLeerFlaecheKauf(Chart chart1, ChartSettings settings)
         {
             var leerObjekte_order = settings.LeerFlaecheObjekte.OrderByDescending(result => result.Jahr);
 
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
 
 
             //series1
@@ -929,11 +929,11 @@ namespace lorveTo.Analysis
         /// <summary>
         /// A single line for the total housing stock per year.
         /// </summary>
-        static Chart ChartHelperLeerFlaecheBestand_08(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperLeerFlaecheBestand(Chart chart1, ChartSettings settings)
         {
 
             var leerObjekte_order = settings.LeerFlaecheObjekte.OrderByDescending(result => result.Jahr);
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
 
             //series1
             Series series1 = new Series();
@@ -966,10 +966,10 @@ namespace lorveTo.Analysis
         /// <summary>
         /// Two lines per year: the vacant single-family houses and the vacant new buildings.
         /// </summary>
-        static Chart ChartHelperLeerFlaecheEfhNeub_09(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperLeerFlaecheEfhNeub(Chart chart1, ChartSettings settings)
         {
             var leerObjekte_order = settings.LeerFlaecheObjekte.OrderByDescending(result => result.Jahr);
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
 
             //series1
             Series series1 = new Series();
@@ -1020,10 +1020,10 @@ namespace lorveTo.Analysis
         /// <summary>
         /// The vacancy rate per year as columns.
         /// </summary>
-        static Chart ChartHelperLeerFlaecheZiffer_12(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperLeerFlaecheZiffer(Chart chart1, ChartSettings settings)
         {
             var leerObjekte_order = settings.LeerFlaecheObjekte.OrderByDescending(result => result.Jahr);
-            chart1 = ChartSetup_00(chart1, settings);
+            chart1 = ChartSetup(chart1, settings);
 
             //series1
             Series series1 = new Series();
@@ -1056,7 +1056,7 @@ namespace lorveTo.Analysis
         /// Adds the comparison objects as red points when HasVergleichsObjekte is set. They use the
         /// same X/Y mapping as the main chart type.
         /// </summary>
-        static Chart ChartHelperAddVergleichsobjekte_10(Chart chart1, ChartSettings settings)
+        static Chart ChartHelperAddVergleichsobjekte(Chart chart1, ChartSettings settings)
         {
 
             if (settings.HasVergleichsObjekte)
@@ -1079,7 +1079,7 @@ namespace lorveTo.Analysis
                 {
                     DataPoint point = new DataPoint();
 
-                    point = ChartHelperSetPointType_11(point, settings.ChartAnalyseTyp, obj);
+                    point = ChartHelperSetPointType(point, settings.ChartAnalyseTyp, obj);
                     // "VG" marks a comparison point and holds its listing number, in place of the
                     // AT1/AT2 pair on listing points.
                     point.SetCustomProperty("VG", obj.InseratNummer.ToString());
@@ -1096,7 +1096,7 @@ namespace lorveTo.Analysis
         /// Sets X and Y of the point from the listing according to the chart type. Types without a
         /// mapping leave the point unchanged.
         /// </summary>
-        static DataPoint ChartHelperSetPointType_11(DataPoint point, ChartAnalyseTyp pointTyp, Analyze_InseratElement objekt)
+        static DataPoint ChartHelperSetPointType(DataPoint point, ChartAnalyseTyp pointTyp, Analyze_InseratElement objekt)
         {
             switch (pointTyp)
             {
@@ -1131,7 +1131,7 @@ namespace lorveTo.Analysis
                     break;
                 case ChartAnalyseTyp.Point_X_DateTime_Y_Preis:
                     // Passing a DateTime stores it as an OLE automation date double, which matches
-                    // the Date axis range from ChartSetup_00.
+                    // the Date axis range from ChartSetup.
                     point.SetValueXY(objekt.DateTime, objekt.Preis);
                     break;
                 case ChartAnalyseTyp.Point_X_DateTime_Y_PreisProMonat:

@@ -76,7 +76,7 @@ namespace lorveTo.Analysis
         public bool HasNebenkosten { get; set; }
 
 
-        public bool HasRollstuhgaengig { get; set; }
+        public bool HasRollstuhlgaengig { get; set; }
 
 
         public int Baujahr { get; set; }
@@ -117,11 +117,11 @@ namespace lorveTo.Analysis
 
         public bool HasKabelTV { get; set; }
 
-        public bool HasChminee { get; set; }
+        public bool HasCheminee { get; set; }
 
         public bool HasKinderfreundlichkeit { get; set; }
 
-        public bool HasWasseranschlussLOL { get; set; }
+        public bool HasWasseranschluss { get; set; }
 
         public bool HasHaustiereErlaubt { get; set; }
 
@@ -179,7 +179,7 @@ namespace lorveTo.Analysis
         private void ProcessLong()
         {
             ProcessShort();
-            SetobjektBaujahr();
+            SetObjektBaujahr();
             SetDistAutobahn();
             SetDistKindergarten();
             SetDistOeV();
@@ -188,13 +188,13 @@ namespace lorveTo.Analysis
             SetDistEinkaufsmoeglichkeit();
             SetGeschoss();
             SetHasLift();
-            SetHasParkplatEinstellplatz();
+            SetHasParkplatzEinstellplatz();
             SetHasParkplatzAussen();
             SetHasKabelTV();
             SetHasCheminee();
             SetHasKinderfreundlich();
             SetHasWasseranschluss();
-            SetHasHasutiereerlaubt();
+            SetHasHaustiereErlaubt();
             SetNebenkosten();
             SetHasBalkon();
             SetHasRollstuhl();
@@ -224,7 +224,7 @@ namespace lorveTo.Analysis
 
         private void SetHasRollstuhl()
         {
-            HasRollstuhgaengig = (bool)Row["objektRollstuhlgaegig"];
+            HasRollstuhlgaengig = (bool)Row["objektRollstuhlgaegig"];
         }
 
         private void SetHasBalkon()
@@ -315,8 +315,7 @@ namespace lorveTo.Analysis
                 // monthly price is marked absent.
                 if (HasFlaeche)
                 {
-                    int d = Preis * Flaeche;
-                    PreisProMonat = d;
+                    PreisProMonat = Preis * Flaeche;
                     HasPreisProMonat = true;
                 }
                 else
@@ -324,7 +323,7 @@ namespace lorveTo.Analysis
             }
         }
 
-        private void SetHasHasutiereerlaubt()
+        private void SetHasHaustiereErlaubt()
         {
             HasHaustiereErlaubt = (bool)Row["objektHaustiereErlaubt"];
 
@@ -332,7 +331,7 @@ namespace lorveTo.Analysis
 
         private void SetHasWasseranschluss()
         {
-            HasWasseranschlussLOL = (bool)Row["objektWasseranschluss"];
+            HasWasseranschluss = (bool)Row["objektWasseranschluss"];
 
         }
 
@@ -343,7 +342,7 @@ namespace lorveTo.Analysis
 
         private void SetHasCheminee()
         {
-            HasChminee = (bool)Row["objektCheminee"];
+            HasCheminee = (bool)Row["objektCheminee"];
         }
 
         private void SetHasKabelTV()
@@ -357,7 +356,7 @@ namespace lorveTo.Analysis
 
         }
 
-        private void SetHasParkplatEinstellplatz()
+        private void SetHasParkplatzEinstellplatz()
         {
             HasParkplatzEinstellplatz = (bool)Row["objektParkplatzEinstellplatz"];
         }
@@ -452,7 +451,7 @@ namespace lorveTo.Analysis
 
         }
 
-        private void SetobjektBaujahr()
+        private void SetObjektBaujahr()
         {
             int baujahr = (int)Row["objektBaujahr"];
 
