@@ -399,8 +399,8 @@ namespace lorveTo.Analysis
         /// </summary>
         private void calculateMieteWerte()
         {
-            var dbl = from result in Mietobjekte
-                      select result;
+            var objekte = from result in Mietobjekte
+                          select result;
 
             var alleWerte = from result in Mietobjekte
                             select result.Preis;
@@ -414,13 +414,10 @@ namespace lorveTo.Analysis
 
             // Min and Max are only called when there is at least one element, because both throw
             // on an empty sequence.
-            if (dbl.Count() > 0)
+            if (objekte.Count() > 0)
             {
-                int minimum = dbl.Select(x => x.Preis).Min();
-                int maximum = dbl.Select(x => x.Preis).Max();
-
-                this.MieteTiefsterWert = minimum;
-                this.MieteHoechsterWert = maximum;
+                this.MieteTiefsterWert = objekte.Select(x => x.Preis).Min();
+                this.MieteHoechsterWert = objekte.Select(x => x.Preis).Max();
 
             }
             else { this.MieteTiefsterWert = 0; this.MieteHoechsterWert = 0; }
@@ -429,9 +426,7 @@ namespace lorveTo.Analysis
 
             if (alleWerte.Count() > 0)
             {
-                int[] alleWerte2 = alleWerte.ToArray();
-                
-                this.MieteDurchschnitt = Durchschnitt(alleWerte2);
+                this.MieteDurchschnitt = Durchschnitt(alleWerte.ToArray());
 
                 // The median works on decimals, so that the mean of the two middle values keeps
                 // its .5 until the final rounding.
@@ -447,9 +442,7 @@ namespace lorveTo.Analysis
             // per-square-metre price, and in that case these two values stay 0.
             if (alleWerteProM2.Count() > 0)
             {
-                int[] alleWerte2 = alleWerteProM2.ToArray();
-
-                this.MieteDurchschnittProM2 = Durchschnitt(alleWerte2);
+                this.MieteDurchschnittProM2 = Durchschnitt(alleWerteProM2.ToArray());
 
 
                 decimal[] werte = alleWerteProM2.Select(Convert.ToDecimal).ToArray();
@@ -467,8 +460,8 @@ namespace lorveTo.Analysis
         /// </summary>
         private void calculateKaufenWerte()
         {
-            var dbl = from result in Kaufobjekte
-                      select result;
+            var objekte = from result in Kaufobjekte
+                          select result;
 
             var alleWerte = from result in Kaufobjekte
                             select result.Preis;
@@ -479,13 +472,10 @@ namespace lorveTo.Analysis
                                  select result.PreisProM2;
 
             // This guard exists because Min and Max throw on an empty sequence.
-            if (dbl.Count() > 0)
+            if (objekte.Count() > 0)
             {
-                int minimum = dbl.Select(x => x.Preis).Min();
-                int maximum = dbl.Select(x => x.Preis).Max();
-
-                this.KaufenTiefsterWert = minimum;
-                this.KaufenHoechsterWert = maximum;
+                this.KaufenTiefsterWert = objekte.Select(x => x.Preis).Min();
+                this.KaufenHoechsterWert = objekte.Select(x => x.Preis).Max();
 
             }
             else { this.KaufenTiefsterWert = 0; this.KaufenHoechsterWert = 0; }
@@ -494,9 +484,7 @@ namespace lorveTo.Analysis
 
             if (alleWerte.Count() > 0)
             {
-                int[] alleWerte2 = alleWerte.ToArray();
-
-                this.KaufenDurchschnitt = Durchschnitt(alleWerte2);
+                this.KaufenDurchschnitt = Durchschnitt(alleWerte.ToArray());
 
                 decimal[] werte = alleWerte.Select(Convert.ToDecimal).ToArray();
                 this.KaufenMedian = Median(werte);
@@ -509,9 +497,7 @@ namespace lorveTo.Analysis
             // Checked on its own, for the same reason as the rent per-square-metre figures.
             if (alleWerteProM2.Count() > 0)
             {
-                int[] alleWerte2 = alleWerteProM2.ToArray();
-
-                this.KaufenDurchschnittProM2 = Durchschnitt(alleWerte2);
+                this.KaufenDurchschnittProM2 = Durchschnitt(alleWerteProM2.ToArray());
 
 
 

@@ -48,16 +48,16 @@ namespace lorveTo.Analysis
             PreisGesamtHoechster = Mietobjekte.Select(x => x.Preis).Max();
             PreisGesamtTiefster = Mietobjekte.Select(x => x.Preis).Min();
 
-            var result = Mietobjekte.Select(x => x.Preis).Select(Convert.ToDecimal).ToArray();
-            PreisGesamtMedian = Median(result);
-            PreisGesamtDurchschnitt = Durchschnitt(result);
+            var preise = Mietobjekte.Select(x => x.Preis).Select(Convert.ToDecimal).ToArray();
+            PreisGesamtMedian = Median(preise);
+            PreisGesamtDurchschnitt = Durchschnitt(preise);
 
             PreisProM2Hoechster = Mietobjekte.Select(x => x.PreisProM2ProJahr).Max();
             PreisProM2Tiefster = Mietobjekte.Select(x => x.PreisProM2ProJahr).Min();
 
-            var result1 = Mietobjekte.Select(x => x.PreisProM2ProJahr).Select(Convert.ToDecimal).ToArray();
-            PreisProM2Median = Median(result1);
-            PreisProM2Durchschnitt = Durchschnitt(result1);
+            var preiseProM2 = Mietobjekte.Select(x => x.PreisProM2ProJahr).Select(Convert.ToDecimal).ToArray();
+            PreisProM2Median = Median(preiseProM2);
+            PreisProM2Durchschnitt = Durchschnitt(preiseProM2);
         }
 
         private void SetPreiseProM2ProJahr()

@@ -129,13 +129,10 @@ namespace lorveTo.Analysis
 
       // These queries are deferred, so every Count, Min, Max and ToArray call enumerates
       // Mietobjekte again.
-      var Anzahl = ListObjekteMiete.Count();
-      if (Anzahl > 0)
+      if (ListObjekteMiete.Count() > 0)
       {
-        var MieteMin = ListObjekteMiete.Select(x => x.Preis).Min();
-        var MieteMax = ListObjekteMiete.Select(x => x.Preis).Max();
-        this.MieteTiefsterWert = MieteMin;
-        this.MieteHoechsterWert = MieteMax;
+        this.MieteTiefsterWert = ListObjekteMiete.Select(x => x.Preis).Min();
+        this.MieteHoechsterWert = ListObjekteMiete.Select(x => x.Preis).Max();
       }
       else
       {
@@ -143,15 +140,13 @@ namespace lorveTo.Analysis
         this.MieteHoechsterWert = 0;
       }
 
-      var Anzahl2 = ListObjekteWerteMiete.Count();
-      if (Anzahl2 > 0)
+      if (ListObjekteWerteMiete.Count() > 0)
       {
         this.MieteDurchschnitt = this.Durchschnitt(ListObjekteWerteMiete.ToArray());
         // Median takes decimals so that the midpoint of two large ints is summed without int
         // overflow.
         Decimal[] ds = ListObjekteWerteMiete.Select(Convert.ToDecimal).ToArray();
-        var z = this.Median(ds);
-        this.MieteMedian = z;
+        this.MieteMedian = this.Median(ds);
       }
       else
       {
@@ -159,13 +154,11 @@ namespace lorveTo.Analysis
         this.MieteMedian = 0;
       }
 
-      var Anzahl4 = ListObjekteWerteProM2Miete.Count();
-      if (Anzahl4 > 0)
+      if (ListObjekteWerteProM2Miete.Count() > 0)
       {
         this.MieteDurchschnittProM2 = this.Durchschnitt(ListObjekteWerteProM2Miete.ToArray());
         Decimal[] d = ListObjekteWerteProM2Miete.Select(Convert.ToDecimal).ToArray();
-        var x = this.Median(d);
-        this.MieteMedianProM2 = x;
+        this.MieteMedianProM2 = this.Median(d);
       }
       else
       {
@@ -190,13 +183,10 @@ namespace lorveTo.Analysis
                                        select result.PreisProM2;
 
 
-      var Anzahl = ListObjekteKaufen.Count();
-      if (Anzahl > 0)
+      if (ListObjekteKaufen.Count() > 0)
       {
-        var KaufenMin = ListObjekteKaufen.Select(x => x.Preis).Min();
-        var KaufenMax = ListObjekteKaufen.Select(x => x.Preis).Max();
-        this.KaufenTiefsterWert = KaufenMin;
-        this.KaufenHoechsterWert = KaufenMax;
+        this.KaufenTiefsterWert = ListObjekteKaufen.Select(x => x.Preis).Min();
+        this.KaufenHoechsterWert = ListObjekteKaufen.Select(x => x.Preis).Max();
       }
       else
       {
@@ -204,13 +194,11 @@ namespace lorveTo.Analysis
         this.KaufenHoechsterWert = 0;
       }
 
-      var Anzahl2 = ListObjekteWerteKaufen.Count();
-      if (Anzahl2 > 0)
+      if (ListObjekteWerteKaufen.Count() > 0)
       {
         this.KaufenDurchschnitt = this.Durchschnitt(ListObjekteWerteKaufen.ToArray());
         Decimal[] ds = ListObjekteWerteKaufen.Select(Convert.ToDecimal).ToArray();
-        var z = this.Median(ds);
-        this.KaufenMedian = z;
+        this.KaufenMedian = this.Median(ds);
       }
       else
       {
@@ -218,13 +206,11 @@ namespace lorveTo.Analysis
         this.KaufenMedian = 0;
       }
 
-      var Anzahl4 = ListObjekteWerteProM2Kaufen.Count();
-      if (Anzahl4 > 0)
+      if (ListObjekteWerteProM2Kaufen.Count() > 0)
       {
         this.KaufenDurchschnittProM2 = this.Durchschnitt(ListObjekteWerteProM2Kaufen.ToArray());
         Decimal[] d = ListObjekteWerteProM2Kaufen.Select(Convert.ToDecimal).ToArray();
-        var x = this.Median(d);
-        this.KaufenMedianProM2 = x;
+        this.KaufenMedianProM2 = this.Median(d);
       }
       else
       {
@@ -248,8 +234,7 @@ namespace lorveTo.Analysis
       double mid = (ys.Count - 1) / 2.0;
       // Convert.ToInt32 on a decimal rounds halves to the nearest even number. Middle values 3 and
       // 4 give 3.5, which becomes 4. Middle values 2 and 3 give 2.5, which becomes 2.
-      var Wert = Convert.ToInt32((ys[(int)(mid)] + ys[(int)(mid + 0.5)]) / 2);
-      return Wert;
+      return Convert.ToInt32((ys[(int)(mid)] + ys[(int)(mid + 0.5)]) / 2);
     }
 
     /// <summary>
@@ -267,8 +252,7 @@ namespace lorveTo.Analysis
         Rel = Rel + xs[i];
       }
       // Integer division truncates toward zero. For example, 3 and 4 give 7 / 2 = 3, not 3.5 or 4.
-      var Erg = (int)(Rel / Anzahl);
-      return Erg;
+      return (int)(Rel / Anzahl);
     }
 
     /// <summary>
@@ -487,8 +471,7 @@ namespace lorveTo.Analysis
       foreach (DataRow row in this.ObjekteLong.Rows)
       {
         // Each row becomes an Analyze_InseratElement in its Short form.
-        var zz = new Analyze_InseratElement(row, InseratElementLaenge.Short);
-        this.Objekte.Add(zz);
+        this.Objekte.Add(new Analyze_InseratElement(row, InseratElementLaenge.Short));
       }
     }
 

@@ -20,7 +20,7 @@ namespace lorveTo.Analysis
         {
             Objekte = new List<Analyze_InseratElement>();
 
-            // Objekte is still empty here, so Mietobjekte starts empty until ReavaluteObjekte is
+            // Objekte is still empty here, so Mietobjekte starts empty until ReevaluateObjekte is
             // called.
             createMietobjekte();
         }
@@ -45,16 +45,14 @@ namespace lorveTo.Analysis
 
             Mietobjekte = new List<Analyze_InseratElement>();
 
-            var o = Objekte.Where(result => result.IsMiete).OrderBy(result => result.Preis);
-
-            Mietobjekte = o.ToList();
+            Mietobjekte = Objekte.Where(result => result.IsMiete).OrderBy(result => result.Preis).ToList();
 
         }
 
         /// <summary>
         /// Rebuilds the rental list from the current Objekte and is needed after adding rows.
         /// </summary>
-        public void ReavaluteObjekte()
+        public void ReevaluateObjekte()
         {
             Mietobjekte.Clear();
 
