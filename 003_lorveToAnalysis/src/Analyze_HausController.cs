@@ -206,21 +206,21 @@ namespace lorveTo.Analysis
                 hausObjektarten.objektArt = objektarten.Key;
                 hausObjektarten.Iskaufen = true;
                 hausObjektarten.IsMieten = false;
-                var artek = objektarten.Key;
+                var art = objektarten.Key;
                 // Copies the group key into a local so the filter compares against this group's
                 // type.
-                IEnumerable<Analyze_InseratElement> inserats = Analyze_HausDB.HausInserats.Where(result => result.ObjektArtes == artek).Where(result => result.IsKaufen);
-                List<AnzeigeHausObjektarten> as_ = new List<AnzeigeHausObjektarten>();
+                IEnumerable<Analyze_InseratElement> inserats = Analyze_HausDB.HausInserats.Where(result => result.ObjektArtes == art).Where(result => result.IsKaufen);
+                List<AnzeigeHausObjektarten> anzeigeInserate = new List<AnzeigeHausObjektarten>();
                 foreach (Analyze_InseratElement inserat in inserats)
                 {
-                    AnzeigeHausObjektarten inserat_ = new AnzeigeHausObjektarten();
-                    inserat_.NodeArt = AnzeigeHausNodeArt.inserat;
-                    inserat_.InseratNummer = inserat.InseratNummer;
-                    inserat_.objektArt = inserat.ObjektArtes;
-                    inserat_.flaeche = inserat.Flaeche;
-                    as_.Add(inserat_);
+                    AnzeigeHausObjektarten anzeigeInserat = new AnzeigeHausObjektarten();
+                    anzeigeInserat.NodeArt = AnzeigeHausNodeArt.inserat;
+                    anzeigeInserat.InseratNummer = inserat.InseratNummer;
+                    anzeigeInserat.objektArt = inserat.ObjektArtes;
+                    anzeigeInserat.flaeche = inserat.Flaeche;
+                    anzeigeInserate.Add(anzeigeInserat);
                 }
-                hausObjektarten.inserate = as_;
+                hausObjektarten.inserate = anzeigeInserate;
                 Analyze_HausDB.AnzeigeObjektArten.Add(hausObjektarten);
             }
             foreach (var objektarten in Analyze_HausDB.HausInserats.Where(result => result.IsMiete).GroupBy(result => result.ObjektArtes).Select(objektArten => new { Count = objektArten.Count(), Key = objektArten.Key }))
@@ -232,19 +232,19 @@ namespace lorveTo.Analysis
                 hausObjektarten.objektArt = objektarten.Key;
                 hausObjektarten.Iskaufen = false;
                 hausObjektarten.IsMieten = true;
-                var artek = objektarten.Key;
-                IEnumerable<Analyze_InseratElement> inserats = Analyze_HausDB.HausInserats.Where(result => result.ObjektArtes == artek).Where(result => result.IsMiete);
-                List<AnzeigeHausObjektarten> as_ = new List<AnzeigeHausObjektarten>();
+                var art = objektarten.Key;
+                IEnumerable<Analyze_InseratElement> inserats = Analyze_HausDB.HausInserats.Where(result => result.ObjektArtes == art).Where(result => result.IsMiete);
+                List<AnzeigeHausObjektarten> anzeigeInserate = new List<AnzeigeHausObjektarten>();
                 foreach (Analyze_InseratElement inserat in inserats)
                 {
-                    AnzeigeHausObjektarten inserat_ = new AnzeigeHausObjektarten();
-                    inserat_.NodeArt = AnzeigeHausNodeArt.inserat;
-                    inserat_.InseratNummer = inserat.InseratNummer;
-                    inserat_.objektArt = inserat.ObjektArtes;
-                    inserat_.flaeche = inserat.Flaeche;
-                    as_.Add(inserat_);
+                    AnzeigeHausObjektarten anzeigeInserat = new AnzeigeHausObjektarten();
+                    anzeigeInserat.NodeArt = AnzeigeHausNodeArt.inserat;
+                    anzeigeInserat.InseratNummer = inserat.InseratNummer;
+                    anzeigeInserat.objektArt = inserat.ObjektArtes;
+                    anzeigeInserat.flaeche = inserat.Flaeche;
+                    anzeigeInserate.Add(anzeigeInserat);
                 }
-                hausObjektarten.inserate = as_;
+                hausObjektarten.inserate = anzeigeInserate;
                 Analyze_HausDB.AnzeigeObjektArten.Add(hausObjektarten);
             }
         }

@@ -34,8 +34,8 @@ namespace lorveTo.Analysis
             SetInseratNr();
 
             SetEintrag();
-            SetEintragTrags();
-            SetErstmalsGefunde();
+            SetEintragTrash();
+            SetErstmalsGefunden();
             SetEintragLang();
         }
 
@@ -49,12 +49,12 @@ namespace lorveTo.Analysis
             Eintrag = (string)Row["eintrag"];
         }
 
-        private void SetEintragTrags()
+        private void SetEintragTrash()
         {
             EintragTrash = (string)Row["eintragTrash"];
         }
 
-        private void SetErstmalsGefunde()
+        private void SetErstmalsGefunden()
         {
             // The first-seen date is kept as text here, unlike the DateTime in
             // Analyze_InseratElement.
