@@ -34,15 +34,15 @@ namespace imoCommander.Tests
 
             Assert.Equal(2, Analyze_GemeindeDB.GemeindeAuswahlDB.IdGemeindeAusgewaehlt);
             Assert.Equal("Winterthur", Analyze_GemeindeDB.GemeindeAuswahlDB.GemeindeNameAusgewaehlt);
-            Assert.Equal(Db.Value("SELECT COUNT(*)" + alle), N(Analyze_UebersichtController.ZTextAnazahlInserate(db)));
+            Assert.Equal(Db.Value("SELECT COUNT(*)" + alle), N(Analyze_UebersichtController.ZTextAnzahlInserate(db)));
             Assert.Equal(Db.Value("SELECT COUNT(*)" + alle + " AND objektArtPreis = 'Kaufpreis'"), N(Analyze_UebersichtController.ZTextAnazahlKaufen(db)));
             Assert.Equal("2022", Analyze_UebersichtController.ZTextAnalyticsJahr(db));
             Assert.Equal(Db.Value("SELECT leerflWohnungsBestand FROM leerflaeche WHERE gemeinde_idgemeinde = 2 AND leerflJahr = 2022"), N(Analyze_UebersichtController.ZTextAnzahlWohnungen(db)));
-            Assert.Equal(Db.Value("SELECT COUNT(*)" + miethaus), N(Analyze_MietHausController.ZTextAnzahMietHaeuser(db)));
+            Assert.Equal(Db.Value("SELECT COUNT(*)" + miethaus), N(Analyze_MietHausController.ZTextAnzahlMietHaeuser(db)));
             Assert.Equal(Db.Value("SELECT MAX(objektPreis)" + miethaus), N(Analyze_MietHausController.ZTextMax(db)));
-            Assert.Equal(Db.Value("SELECT COUNT(*)" + eigentum), N(Analyze_EigentumsHausController.ZTextAnzahEigentumsWohnungen(db)));
+            Assert.Equal(Db.Value("SELECT COUNT(*)" + eigentum), N(Analyze_EigentumsHausController.ZTextAnzahlEigentumsWohnungen(db)));
             Assert.Equal(Db.Value("SELECT MIN(objektPreis)" + eigentum), N(Analyze_EigentumsHausController.ZTextMin(db)));
-            Assert.Equal(Db.Value("SELECT COUNT(*)" + bauland), N(Analyze_BaulandController.ZTextAnazahlInserate(db)));
+            Assert.Equal(Db.Value("SELECT COUNT(*)" + bauland), N(Analyze_BaulandController.ZTextAnzahlInserate(db)));
             Assert.Equal(Db.Value("SELECT MAX(objektFlaeche)" + bauland), N(Analyze_BaulandController.ZTextMaxGroesse(db)));
 
             Chart pie = Analyze_UebersichtController.Kuchen1(new Chart(), db);
@@ -94,7 +94,7 @@ namespace imoCommander.Tests
             Assert.Equal(16, erste.Count);
             Assert.Same(erste, Analyze_RegionDB.RegionInserats);
             Assert.All(erste, i => Assert.Contains(i.HausId, new[] { 1, 2 }));
-            Assert.Equal("16", Analyze_UebersichtRegionController.ZTextAnazahlInserate());
+            Assert.Equal("16", Analyze_UebersichtRegionController.ZTextAnzahlInserate());
             Assert.Equal(erste.Count(i => i.IsMiete), Analyze_RegionController.RetriveInfosOfRegion(region.Analyze_RegionGUI).AnzahlMietInserate);
         }
 

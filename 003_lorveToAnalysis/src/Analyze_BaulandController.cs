@@ -17,7 +17,7 @@ namespace lorveTo.Analysis
         /// <summary>
         /// No guard is needed here, because Count on an empty list returns 0 and so shows "0".
         /// </summary>
-        public static string ZTextAnazahlInserate(AnalyseDataBase db)
+        public static string ZTextAnzahlInserate(AnalyseDataBase db)
         {
             return RetriveBauland(db).Count().ToString("N0");
         }

@@ -9,7 +9,7 @@ namespace lorveTo.Analysis
 {
     public static class Analyze_EigentumsHausController
     {
-        public static string ZTextAnzahEigentumsWohnungen(AnalyseDataBase db)
+        public static string ZTextAnzahlEigentumsWohnungen(AnalyseDataBase db)
         {
             // Counts all purchase listings of the seven house types. An empty set gives "0".
             return RetriveEigentumsHaus(db).Count().ToString("N0");

@@ -11,13 +11,11 @@ namespace lorveTo.Analysis
     /// </summary>
     public static class Analyze_MietHausController
     {
-        public static string ZTextAnzahMietHaeuser(AnalyseDataBase db)
+        public static string ZTextAnzahlMietHaeuser(AnalyseDataBase db)
         {
-            var Anzahl = RetriveMietHaus(db).Count();
-
             // Count is never negative, so an empty selection gives "0" here without needing a
             // guard.
-            return Anzahl.ToString("N0");
+            return RetriveMietHaus(db).Count().ToString("N0");
         }
 
         public static string ZTextMax(AnalyseDataBase db)
@@ -29,12 +27,11 @@ namespace lorveTo.Analysis
             {
                 // The list is built a second time here, after the Any check, so the filter runs
                 // twice per call.
-                var Max = RetriveMietHaus(db)
-                    .Select(result => result.Preis)
-                    .Max();
                 // "N0" rounds to a whole number and adds the current culture's group separator,
                 // for example 12345.6 becomes "12,346" under en-US.
-                return Max.ToString("N0");
+                return RetriveMietHaus(db)
+                    .Select(result => result.Preis)
+                    .Max().ToString("N0");
             }
             return "0";
         }
@@ -43,10 +40,9 @@ namespace lorveTo.Analysis
         {
             if (RetriveMietHaus(db).Any() == true)
             {
-                var Min = RetriveMietHaus(db)
+                return RetriveMietHaus(db)
                     .Select(result => result.Preis)
-                    .Min();
-                return Min.ToString("N0");
+                    .Min().ToString("N0");
             }
             return "0";
         }
@@ -55,10 +51,9 @@ namespace lorveTo.Analysis
         {
             if (RetriveMietHaus(db).Any() == true)
             {
-                var Median = RetriveMietHaus(db)
+                return RetriveMietHaus(db)
                     .Select(result => result.Preis)
-                    .Median();
-                return Median.ToString("N0");
+                    .Median().ToString("N0");
             }
             return "0";
         }
@@ -67,10 +62,9 @@ namespace lorveTo.Analysis
         {
             if (RetriveMietHaus(db).Any() == true)
             {
-                var Durchschnitt = RetriveMietHaus(db)
+                return RetriveMietHaus(db)
                     .Select(result => result.Preis)
-                    .Average();
-                return Durchschnitt.ToString("N0");
+                    .Average().ToString("N0");
             }
             return "0";
         }
@@ -81,10 +75,9 @@ namespace lorveTo.Analysis
             {
                 // This uses rent per square metre rather than total rent, so its result is on a
                 // different scale from the other medians.
-                var Median = RetriveMietHaus(db)
+                return RetriveMietHaus(db)
                     .Select(result => result.PreisProM2)
-                    .Median();
-                return Median.ToString("N0");
+                    .Median().ToString("N0");
             }
             return "0";
         }
@@ -96,10 +89,9 @@ namespace lorveTo.Analysis
         {
             if (RetriveMietHaus(db).Any() == true)
             {
-                var Min = RetriveMietHaus(db)
+                return RetriveMietHaus(db)
                     .Select(result => result.Preis)
-                    .Percentil(percentil);
-                return Min.ToString("N0");
+                    .Percentil(percentil).ToString("N0");
             }
             return "0";
         }
@@ -111,12 +103,12 @@ namespace lorveTo.Analysis
         public static Chart Scatter_STD(Chart chart1, AnalyseDataBase db)
         {
             var data = RetriveMietHaus(db);
-            var verlgeichsdaten = RetriveVergleichsHaus(db);
+            var vergleichsdaten = RetriveVergleichsHaus(db);
             var ChartSettings = new ChartSettings
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_Preis_VerlaufsFarbe,
                 HasVergleichsObjekte = true,
-                VergleichsObjekte = verlgeichsdaten.ToList(),
+                VergleichsObjekte = vergleichsdaten.ToList(),
                 HasMultiElements = false,
                 InseratObjekte = data.ToList(),
                 ChartRangeSetting = ChartRangeSetting.SetXY,
@@ -134,12 +126,12 @@ namespace lorveTo.Analysis
         public static Chart Scatter_STD_M2(Chart chart1, AnalyseDataBase db)
         {
             var data = RetriveMietHaus(db);
-            var verlgeichsdaten = RetriveVergleichsHaus(db);
+            var vergleichsdaten = RetriveVergleichsHaus(db);
             var ChartSettings = new ChartSettings
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_PreisM2_VerlaufsFarbe,
                 HasVergleichsObjekte = true,
-                VergleichsObjekte = verlgeichsdaten.ToList(),
+                VergleichsObjekte = vergleichsdaten.ToList(),
                 HasMultiElements = false,
                 InseratObjekte = data.ToList(),
                 ChartRangeSetting = ChartRangeSetting.SetXY,
@@ -165,7 +157,7 @@ namespace lorveTo.Analysis
             var REIHENHAUS = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Reihenhaus);
             var DOPPELEFH = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Doppeleinfamilienhaus);
             var BAUERNHAUS = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Bauernhaus);
-            var ChartMutliElements = new List<ChartMultiElement>();
+            var ChartMultiElements = new List<ChartMultiElement>();
             var Element_1 = new ChartMultiElement
             {
                 ColorPoint = Color.Blue,
@@ -210,20 +202,20 @@ namespace lorveTo.Analysis
             };
             // Series are added in this fixed order, which sets their order in the chart and
             // legend. Adding an eighth type needs both a new element and an Add call here.
-            ChartMutliElements.Add(Element_1);
-            ChartMutliElements.Add(Element_2);
-            ChartMutliElements.Add(Element_3);
-            ChartMutliElements.Add(Element_4);
-            ChartMutliElements.Add(Element_5);
-            ChartMutliElements.Add(Element_6);
-            ChartMutliElements.Add(Element_7);
+            ChartMultiElements.Add(Element_1);
+            ChartMultiElements.Add(Element_2);
+            ChartMultiElements.Add(Element_3);
+            ChartMultiElements.Add(Element_4);
+            ChartMultiElements.Add(Element_5);
+            ChartMultiElements.Add(Element_6);
+            ChartMultiElements.Add(Element_7);
             var ChartSettings = new ChartSettings
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_PreisProM2,
                 ChartRangeSetting = ChartRangeSetting.Auto,
                 HasVergleichsObjekte = false,
                 HasMultiElements = true,
-                MultiElements = ChartMutliElements,
+                MultiElements = ChartMultiElements,
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, ChartSettings);
             return chart1;
@@ -241,7 +233,7 @@ namespace lorveTo.Analysis
             var REIHENHAUS = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Reihenhaus);
             var DOPPELEFH = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Doppeleinfamilienhaus);
             var BAUERNHAUS = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Bauernhaus);
-            var ChartMutliElements = new List<ChartMultiElement>();
+            var ChartMultiElements = new List<ChartMultiElement>();
             var Element_1 = new ChartMultiElement
             {
                 ColorPoint = Color.Blue,
@@ -284,20 +276,20 @@ namespace lorveTo.Analysis
                 InseratObjekte = BAUERNHAUS.ToList(),
                 Description = $"BAUERNHAUS ({BAUERNHAUS.Count()})"
             };
-            ChartMutliElements.Add(Element_1);
-            ChartMutliElements.Add(Element_2);
-            ChartMutliElements.Add(Element_3);
-            ChartMutliElements.Add(Element_4);
-            ChartMutliElements.Add(Element_5);
-            ChartMutliElements.Add(Element_6);
-            ChartMutliElements.Add(Element_7);
+            ChartMultiElements.Add(Element_1);
+            ChartMultiElements.Add(Element_2);
+            ChartMultiElements.Add(Element_3);
+            ChartMultiElements.Add(Element_4);
+            ChartMultiElements.Add(Element_5);
+            ChartMultiElements.Add(Element_6);
+            ChartMultiElements.Add(Element_7);
             var ChartSettings = new ChartSettings
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_Preis,
                 ChartRangeSetting = ChartRangeSetting.Auto,
                 HasVergleichsObjekte = false,
                 HasMultiElements = true,
-                MultiElements = ChartMutliElements,
+                MultiElements = ChartMultiElements,
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, ChartSettings);
             return chart1;
@@ -310,12 +302,12 @@ namespace lorveTo.Analysis
         public static Chart Scatter_STD_HAUS(Chart chart1, AnalyseDataBase db)
         {
             var data = RetriveMietHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
-            var verlgeichsdaten = RetriveVergleichsHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
+            var vergleichsdaten = RetriveVergleichsHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
             var ChartSettings = new ChartSettings
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_Preis_VerlaufsFarbe,
                 HasVergleichsObjekte = true,
-                VergleichsObjekte = verlgeichsdaten.ToList(),
+                VergleichsObjekte = vergleichsdaten.ToList(),
                 HasMultiElements = false,
                 InseratObjekte = data.ToList(),
                 ChartRangeSetting = ChartRangeSetting.Auto,
@@ -327,7 +319,7 @@ namespace lorveTo.Analysis
         /// <summary>
         /// Listings per room count, limited to Haus listings that state a room count. Listings
         /// without HasZimmer are dropped, so the bars can add up to fewer than
-        /// ZTextAnzahMietHaeuser.
+        /// ZTextAnzahlMietHaeuser.
         /// </summary>
         public static Chart Zimmer_STD(Chart chart1, AnalyseDataBase db)
         {

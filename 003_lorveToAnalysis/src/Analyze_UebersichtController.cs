@@ -15,7 +15,7 @@ namespace lorveTo.Analysis
         /// Same counts as the regional controller, but the source list is chosen by db. Every call
         /// selects the list anew through RetriveDB.
         /// </summary>
-        public static string ZTextAnazahlInserate(AnalyseDataBase db)
+        public static string ZTextAnzahlInserate(AnalyseDataBase db)
         {
             int anzahl = RetriveDB(db).Count();
             return anzahl.ToString("N0");

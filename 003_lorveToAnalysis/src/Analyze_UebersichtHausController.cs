@@ -33,7 +33,7 @@ namespace lorveTo.Analysis
 
         /* Anzahl */
         //----------------------------------
-        public static string ZTextAnazahlInserate()
+        public static string ZTextAnzahlInserate()
         {
             // "N0" formats with group separators and no decimals under the current culture, e.g.
             // 1234 becomes "1,234" or "1'234".

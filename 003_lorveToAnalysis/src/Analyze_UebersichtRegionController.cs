@@ -14,7 +14,7 @@ namespace lorveTo.Analysis
         /// culture-specific thousands separators and no decimals, so 12345 becomes "12,345" or
         /// "12'345" depending on the current culture.
         /// </summary>
-        public static string ZTextAnazahlInserate()
+        public static string ZTextAnzahlInserate()
         {
             int anzahl = RetriveDB().Count();
             return anzahl.ToString("N0");
@@ -23,7 +23,7 @@ namespace lorveTo.Analysis
         public static string ZTextAnazahlKaufen()
         {
             // IsKaufen and IsMiete are separate flags, so the two counts need not add up to the
-            // total from ZTextAnazahlInserate.
+            // total from ZTextAnzahlInserate.
             int anzahl = RetriveDB().Where(x => x.IsKaufen == true).Count();
             return anzahl.ToString("N0");
         }

@@ -76,7 +76,7 @@ namespace jalreLin
         private void TabUebersicht(AnalyseDataBase db)
         {
             FlowLayoutPanel zahlen = Tab("Übersicht", out Chart chart);
-            Zahl(zahlen, "AnzahlInserate", "Anzahl Inserate", Analyze_UebersichtController.ZTextAnazahlInserate(db));
+            Zahl(zahlen, "AnzahlInserate", "Anzahl Inserate", Analyze_UebersichtController.ZTextAnzahlInserate(db));
             Zahl(zahlen, "AnzahlKaufen", "Kaufinserate", Analyze_UebersichtController.ZTextAnazahlKaufen(db));
             Zahl(zahlen, "AnzahlMieten", "Mietinserate", Analyze_UebersichtController.ZTextAnazahlMieten(db));
             // Population, tax and vacancy are kept per municipality, so a region has none.
@@ -104,7 +104,7 @@ namespace jalreLin
         private void TabRegion()
         {
             FlowLayoutPanel zahlen = Tab("Region", out Chart _);
-            Zahl(zahlen, "RegionInserate", "Anzahl Inserate", Analyze_UebersichtRegionController.ZTextAnazahlInserate());
+            Zahl(zahlen, "RegionInserate", "Anzahl Inserate", Analyze_UebersichtRegionController.ZTextAnzahlInserate());
             Zahl(zahlen, "RegionKaufen", "Kaufinserate", Analyze_UebersichtRegionController.ZTextAnazahlKaufen());
             Zahl(zahlen, "RegionMieten", "Mietinserate", Analyze_UebersichtRegionController.ZTextAnazahlMieten());
             Zahl(zahlen, "RegionErstesInserat", "Erstes Inserat", Analyze_UebersichtRegionController.ZTextErsterInserat());
@@ -119,7 +119,7 @@ namespace jalreLin
         private void TabMiete(AnalyseDataBase db)
         {
             FlowLayoutPanel zahlen = Tab("Miethäuser", out Chart chart);
-            Zahl(zahlen, "MieteAnzahl", "Anzahl Miethäuser", Analyze_MietHausController.ZTextAnzahMietHaeuser(db));
+            Zahl(zahlen, "MieteAnzahl", "Anzahl Miethäuser", Analyze_MietHausController.ZTextAnzahlMietHaeuser(db));
             Zahl(zahlen, "MieteMax", "Höchste Miete (CHF)", Analyze_MietHausController.ZTextMax(db));
             Zahl(zahlen, "MieteMin", "Tiefste Miete (CHF)", Analyze_MietHausController.ZTextMin(db));
             Zahl(zahlen, "MieteMedian", "Median (CHF)", Analyze_MietHausController.ZTextMedian(db));
@@ -141,7 +141,7 @@ namespace jalreLin
         private void TabEigentum(AnalyseDataBase db)
         {
             FlowLayoutPanel zahlen = Tab("Eigentum", out Chart chart);
-            Zahl(zahlen, "EigentumAnzahl", "Anzahl Eigentumsobjekte", Analyze_EigentumsHausController.ZTextAnzahEigentumsWohnungen(db));
+            Zahl(zahlen, "EigentumAnzahl", "Anzahl Eigentumsobjekte", Analyze_EigentumsHausController.ZTextAnzahlEigentumsWohnungen(db));
             Zahl(zahlen, "EigentumMax", "Höchster Preis (CHF)", Analyze_EigentumsHausController.ZTextMax(db));
             Zahl(zahlen, "EigentumMin", "Tiefster Preis (CHF)", Analyze_EigentumsHausController.ZTextMin(db));
             Zahl(zahlen, "EigentumMedian", "Median (CHF)", Analyze_EigentumsHausController.ZTextMedian(db));
@@ -163,7 +163,7 @@ namespace jalreLin
         private void TabBauland(AnalyseDataBase db)
         {
             FlowLayoutPanel zahlen = Tab("Bauland", out Chart chart);
-            Zahl(zahlen, "BaulandAnzahl", "Anzahl Bauland", Analyze_BaulandController.ZTextAnazahlInserate(db));
+            Zahl(zahlen, "BaulandAnzahl", "Anzahl Bauland", Analyze_BaulandController.ZTextAnzahlInserate(db));
             Zahl(zahlen, "BaulandMax", "Höchster Preis (CHF)", Analyze_BaulandController.ZTextMax(db));
             Zahl(zahlen, "BaulandMin", "Tiefster Preis (CHF)", Analyze_BaulandController.ZTextMin(db));
             Zahl(zahlen, "BaulandDurchschnitt", "Durchschnitt pro m2 (CHF)", Analyze_BaulandController.ZTextDurchschnitts(db));
@@ -180,7 +180,7 @@ namespace jalreLin
         private void TabHaus()
         {
             FlowLayoutPanel zahlen = Tab("Haus", out Chart chart);
-            Zahl(zahlen, "HausInserate", "Anzahl Inserate", Analyze_UebersichtHausController.ZTextAnazahlInserate());
+            Zahl(zahlen, "HausInserate", "Anzahl Inserate", Analyze_UebersichtHausController.ZTextAnzahlInserate());
             Zahl(zahlen, "HausKaufen", "Kaufinserate (Objekte)", Analyze_UebersichtHausController.ZTextAnazahlKaufen() + " (" + Analyze_UebersichtHausController.ZTextAnazahlKaufenMulti() + ")");
             Zahl(zahlen, "HausMieten", "Mietinserate (Objekte)", Analyze_UebersichtHausController.ZTextAnazahlMieten() + " (" + Analyze_UebersichtHausController.ZTextAnazahlMietenMulti() + ")");
             Zahl(zahlen, "HausMieteMonat", "Miete pro Monat tiefste / höchste (CHF)", Analyze_UebersichtHausController.ZTextMinMieteMonat() + " / " + Analyze_UebersichtHausController.ZTextMaxMieteMonat());
