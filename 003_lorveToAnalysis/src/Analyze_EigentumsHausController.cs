@@ -77,16 +77,16 @@ namespace lorveTo.Analysis
 
             // All house types of the chosen scope, plotted as area against price together with the
             // reference properties.
-            var ci = RetriveEigentumsHaus(db);
-            var vc = RetriveVergleichsHaus(db);
+            var data = RetriveEigentumsHaus(db);
+            var vergleichsdaten = RetriveVergleichsHaus(db);
 
             ChartSettings cs = new ChartSettings()
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_Preis_VerlaufsFarbe,
                 HasVergleichsObjekte = true,
-                VergleichsObjekte = vc.ToList(),
+                VergleichsObjekte = vergleichsdaten.ToList(),
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
                 ChartRangeSetting = ChartRangeSetting.Auto
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, cs);
@@ -97,16 +97,16 @@ namespace lorveTo.Analysis
         public static Chart Scatter_STD_M2(Chart chart1, AnalyseDataBase db)
         {
             // Same data as Scatter_STD, plotted as area against price per square metre.
-            var ci = RetriveEigentumsHaus(db);
-            var vc = RetriveVergleichsHaus(db);
+            var data = RetriveEigentumsHaus(db);
+            var vergleichsdaten = RetriveVergleichsHaus(db);
 
             ChartSettings cs = new ChartSettings()
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_PreisM2_VerlaufsFarbe,
                 HasVergleichsObjekte = true,
-                VergleichsObjekte = vc.ToList(),
+                VergleichsObjekte = vergleichsdaten.ToList(),
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
                 ChartRangeSetting = ChartRangeSetting.Auto
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, cs);
@@ -277,17 +277,17 @@ namespace lorveTo.Analysis
         {
             // Both listings and reference properties are narrowed to ObjektArt.Haus, so the
             // comparison stays within one type.
-            var ci = RetriveEigentumsHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
+            var data = RetriveEigentumsHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
 
-            var vc = RetriveVergleichsHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
+            var vergleichsdaten = RetriveVergleichsHaus(db).Where(result => result.ObjektArtes == ObjektArt.Haus);
 
             ChartSettings cs = new ChartSettings()
             {
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_Flaeche_Y_Preis_VerlaufsFarbe,
                 HasVergleichsObjekte = true,
-                VergleichsObjekte = vc.ToList(),
+                VergleichsObjekte = vergleichsdaten.ToList(),
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
                 ChartRangeSetting = ChartRangeSetting.Auto
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, cs);
@@ -298,7 +298,7 @@ namespace lorveTo.Analysis
         {
             // Only listings with a room count and of type Haus are counted. The x axis is fixed at
             // 20 rooms, so higher room counts fall outside the shown range.
-            var ci = RetriveEigentumsHaus(db).Where(result => result.HasZimmer).Where(result => result.ObjektArtes == ObjektArt.Haus); 
+            var data = RetriveEigentumsHaus(db).Where(result => result.HasZimmer).Where(result => result.ObjektArtes == ObjektArt.Haus); 
             ChartSettings cs = new ChartSettings()
             {
                 Description = "Anzahl Inserate pro Zimmer \n nur für Häuser",
@@ -308,7 +308,7 @@ namespace lorveTo.Analysis
                 ColorPoint = Color.FromArgb(65, 140, 240),
                 HasVergleichsObjekte = false,
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, cs);
             return chart1;
@@ -318,7 +318,7 @@ namespace lorveTo.Analysis
         {
             // Only multi-family houses with a room count. The range comes from AutoZimmer instead
             // of a fixed maximum.
-            var ci = RetriveEigentumsHaus(db).Where(result => result.HasZimmer).Where(result => result.ObjektArtes == ObjektArt.Mehrfamilienhaus);
+            var data = RetriveEigentumsHaus(db).Where(result => result.HasZimmer).Where(result => result.ObjektArtes == ObjektArt.Mehrfamilienhaus);
             ChartSettings cs = new ChartSettings()
             {
                 Description = "Anzahl Inserate pro MFH",
@@ -327,7 +327,7 @@ namespace lorveTo.Analysis
                 ColorPoint = Color.FromArgb(65, 140, 240),
                 HasVergleichsObjekte = false,
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, cs);
             return chart1;
@@ -337,7 +337,7 @@ namespace lorveTo.Analysis
         {
             // All house types with a room count. Listings without rooms are left out rather than
             // counted as zero.
-            var ci = RetriveEigentumsHaus(db).Where(result => result.HasZimmer);
+            var data = RetriveEigentumsHaus(db).Where(result => result.HasZimmer);
             ChartSettings cs = new ChartSettings()
             {
                 Description = "Anzahl Inserate pro Zimmer \n",
@@ -346,7 +346,7 @@ namespace lorveTo.Analysis
                 ColorPoint = Color.FromArgb(65, 140, 240),
                 HasVergleichsObjekte = false,
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
             };
             chart1 = Analyze_Charts.ChartAnalyse(chart1, cs);
             return chart1;
@@ -355,14 +355,14 @@ namespace lorveTo.Analysis
         public static Chart Entwicklung_STD_Kaufpreis(Chart chart1,  AnalyseDataBase db)
         {
             // All listings of the scope, plotted over time against total price.
-            var ci = RetriveEigentumsHaus(db);
+            var data = RetriveEigentumsHaus(db);
             ChartSettings cs = new ChartSettings()
             {
                 Description = "Entwicklung der Preise\n in Preise Total",
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_DateTime_Y_Preis,
                 HasVergleichsObjekte = false,
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
                 ColorPoint = Color.FromArgb(65, 140, 240),
                 ChartRangeSetting = ChartRangeSetting.AutoDateTime,
             };
@@ -373,7 +373,7 @@ namespace lorveTo.Analysis
         public static Chart Entwicklung_STD_M2(Chart chart1,  AnalyseDataBase db)
         {
             // Same listings as Entwicklung_STD_Kaufpreis, plotted against price per square metre.
-            var ci = RetriveEigentumsHaus(db);
+            var data = RetriveEigentumsHaus(db);
 
             ChartSettings cs = new ChartSettings()
             {
@@ -381,7 +381,7 @@ namespace lorveTo.Analysis
                 ChartAnalyseTyp = ChartAnalyseTyp.Point_X_DateTime_Y_PreisProM2,
                 HasVergleichsObjekte = false,
                 HasMultiElements = false,
-                InseratObjekte = ci.ToList(),
+                InseratObjekte = data.ToList(),
                 ColorPoint = Color.FromArgb(65, 140, 240),
                 ChartRangeSetting = ChartRangeSetting.AutoDateTime,
             };
