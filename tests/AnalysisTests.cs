@@ -35,7 +35,7 @@ namespace imoCommander.Tests
             Assert.Equal(2, Analyze_GemeindeDB.GemeindeAuswahlDB.IdGemeindeAusgewaehlt);
             Assert.Equal("Winterthur", Analyze_GemeindeDB.GemeindeAuswahlDB.GemeindeNameAusgewaehlt);
             Assert.Equal(Db.Value("SELECT COUNT(*)" + alle), N(Analyze_UebersichtController.ZTextAnzahlInserate(db)));
-            Assert.Equal(Db.Value("SELECT COUNT(*)" + alle + " AND objektArtPreis = 'Kaufpreis'"), N(Analyze_UebersichtController.ZTextAnazahlKaufen(db)));
+            Assert.Equal(Db.Value("SELECT COUNT(*)" + alle + " AND objektArtPreis = 'Kaufpreis'"), N(Analyze_UebersichtController.ZTextAnzahlKaufen(db)));
             Assert.Equal("2022", Analyze_UebersichtController.ZTextAnalyticsJahr(db));
             Assert.Equal(Db.Value("SELECT leerflWohnungsBestand FROM leerflaeche WHERE gemeinde_idgemeinde = 2 AND leerflJahr = 2022"), N(Analyze_UebersichtController.ZTextAnzahlWohnungen(db)));
             Assert.Equal(Db.Value("SELECT COUNT(*)" + miethaus), N(Analyze_MietHausController.ZTextAnzahlMietHaeuser(db)));
@@ -45,7 +45,7 @@ namespace imoCommander.Tests
             Assert.Equal(Db.Value("SELECT COUNT(*)" + bauland), N(Analyze_BaulandController.ZTextAnzahlInserate(db)));
             Assert.Equal(Db.Value("SELECT MAX(objektFlaeche)" + bauland), N(Analyze_BaulandController.ZTextMaxGroesse(db)));
 
-            Chart pie = Analyze_UebersichtController.Kuchen1(new Chart(), db);
+            Chart pie = Analyze_UebersichtController.Kuchen(new Chart(), db);
             Assert.Equal(Db.Value("SELECT COUNT(*)" + alle), pie.Series.Single().Points.Sum(p => p.YValues[0]));
             Assert.Equal(Db.Values("SELECT objektPreis" + miethaus + " ORDER BY 1"), Listings(Analyze_MietHausController.Scatter_STD(new Chart(), db)).Select(p => (long)p.YValues[0]).OrderBy(v => v));
             Assert.Equal(Db.Values("SELECT objektPreis" + eigentum + " ORDER BY 1"), Listings(Analyze_EigentumsHausController.Entwicklung_STD_Kaufpreis(new Chart(), db)).Select(p => (long)p.YValues[0]).OrderBy(v => v));
@@ -62,7 +62,7 @@ namespace imoCommander.Tests
             Assert.Equal(1, Analyze_OrtschaftDB.OrtschaftAuswahlDB.IdGemeinde);
             Assert.Equal(8004, Analyze_OrtschaftDB.OrtschaftAuswahlDB.PLZOrtschaft);
             Assert.True(Analyze_OrtschaftDB.OrtschaftInserats.All(i => i.IdOrtschaft == 2));
-            Assert.Equal(Db.Value("SELECT COUNT(*)" + Db.Inserate + "t.idortschaft = 2 AND objektArtPreis <> 'Kaufpreis'"), N(Analyze_UebersichtController.ZTextAnazahlMieten(db)));
+            Assert.Equal(Db.Value("SELECT COUNT(*)" + Db.Inserate + "t.idortschaft = 2 AND objektArtPreis <> 'Kaufpreis'"), N(Analyze_UebersichtController.ZTextAnzahlMieten(db)));
             Assert.Equal(261, Analyze_UebersichtController.ZTextAngabenSteuer(db).BfsId);
             Chart ziffer = Analyze_UebersichtController.LeerZiffer(new Chart(), db);
             Assert.Equal(Enumerable.Range(2015, 8).Reverse(), ziffer.Series.Single().Points.Select(p => (int)p.XValue));

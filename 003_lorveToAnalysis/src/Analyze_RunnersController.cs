@@ -21,18 +21,18 @@ namespace lorveTo.Analysis
             {
                 // Each database is counted separately by name, so the time this loop takes grows
                 // with the number of raw databases.
-                int actual = Analyze_Retriever.CountRaw((Analyze_RunnersDB.Dbs[d].dbname));
+                int actual = Analyze_Retriever.CountRaw(Analyze_RunnersDB.Dbs[d].dbname);
 
                 // A new entry is built and written back into the list. It keeps dbname and adds
                 // the count, and everything after this loop reads that count from the entry.
-                imoReader.Auxiliary.RawDbs testaccessor = new imoReader.Auxiliary.RawDbs
+                imoReader.Auxiliary.RawDbs countedDb = new imoReader.Auxiliary.RawDbs
                 {
                     dbname = Analyze_RunnersDB.Dbs[d].dbname,
                     ActualInside = actual
                 };
                 // The entry is replaced at the same index, so the order of Dbs, and with it the
                 // order of the panels, stays as GetRawDbs returned it.
-                Analyze_RunnersDB.Dbs[d] = testaccessor;
+                Analyze_RunnersDB.Dbs[d] = countedDb;
             }
 
             // The list is rebuilt from scratch on every call, so running it again gives one panel

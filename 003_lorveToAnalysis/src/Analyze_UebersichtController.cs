@@ -21,13 +21,13 @@ namespace lorveTo.Analysis
             return anzahl.ToString("N0");
         }
 
-        public static string ZTextAnazahlKaufen(AnalyseDataBase db)
+        public static string ZTextAnzahlKaufen(AnalyseDataBase db)
         {
             int anzahl = RetriveDB(db).Where(x => x.IsKaufen == true).Count();
             return anzahl.ToString("N0");
         }
 
-        public static string ZTextAnazahlMieten(AnalyseDataBase db)
+        public static string ZTextAnzahlMieten(AnalyseDataBase db)
         {
             int anzahl = RetriveDB(db).Where(x => x.IsMiete == true).Count();
             return anzahl.ToString("N0");
@@ -88,7 +88,7 @@ namespace lorveTo.Analysis
         /// <summary>
         /// The pie chart covers all listings of the selected list, with no filter by offer kind.
         /// </summary>
-        public static Chart Kuchen1(Chart chart1, AnalyseDataBase db)
+        public static Chart Kuchen(Chart chart1, AnalyseDataBase db)
         {
             var result = RetriveDB(db);
             // InseratObjekte receives the selected list itself, whereas KuchenKaufen and

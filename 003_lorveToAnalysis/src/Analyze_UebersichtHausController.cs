@@ -39,24 +39,24 @@ namespace lorveTo.Analysis
             // 1234 becomes "1,234" or "1'234".
             return RetriveDB().Count().ToString("N0");
         }
-        public static string ZTextAnazahlKaufen()
+        public static string ZTextAnzahlKaufen()
         {
             return RetriveDB().Where(x => x.IsKaufen).Count().ToString("N0");
         }
-        public static string ZTextAnazahlMieten()
+        public static string ZTextAnzahlMieten()
         {
             return RetriveDB().Where(x => x.IsMiete).Count().ToString("N0");
         }
         /// <summary>
         /// Counts grouped multi elements rather than single listings, so it can be lower than
-        /// ZTextAnazahlMieten.
+        /// ZTextAnzahlMieten.
         /// </summary>
-        public static string ZTextAnazahlMietenMulti()
+        public static string ZTextAnzahlMietenMulti()
         {
             return RetriveMultiDB().Where(x => x.IsMiete).Count().ToString("N0");
 
         }
-        public static string ZTextAnazahlKaufenMulti()
+        public static string ZTextAnzahlKaufenMulti()
         {
             return RetriveMultiDB().Where(x => x.IsKaufen).Count().ToString("N0");
 

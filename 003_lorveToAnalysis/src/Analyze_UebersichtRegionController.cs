@@ -20,7 +20,7 @@ namespace lorveTo.Analysis
             return anzahl.ToString("N0");
         }
 
-        public static string ZTextAnazahlKaufen()
+        public static string ZTextAnzahlKaufen()
         {
             // IsKaufen and IsMiete are separate flags, so the two counts need not add up to the
             // total from ZTextAnzahlInserate.
@@ -28,7 +28,7 @@ namespace lorveTo.Analysis
             return anzahl.ToString("N0");
         }
 
-        public static string ZTextAnazahlMieten()
+        public static string ZTextAnzahlMieten()
         {
             int anzahl = RetriveDB().Where(x => x.IsMiete == true).Count();
             return anzahl.ToString("N0");
@@ -84,7 +84,7 @@ namespace lorveTo.Analysis
 
         /// <summary>
         /// Houses are accepted with either a monthly or a yearly rent. The house types listed here
-        /// match those in ZTextEigetumsHauser.
+        /// match those in ZTextEigentumsHauser.
         /// </summary>
         public static string ZTextAnzahlMiethauser()
         {
@@ -121,7 +121,7 @@ namespace lorveTo.Analysis
             return anzahl.ToString("N0");
         }
 
-        public static string ZTextEigetumsHauser()
+        public static string ZTextEigentumsHauser()
         {
             int anzahl = RetriveDB().Where(result => result.IsKaufen)
                 .Where(result => result.HasFlaeche)

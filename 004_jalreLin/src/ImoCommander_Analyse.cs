@@ -77,8 +77,8 @@ namespace jalreLin
         {
             FlowLayoutPanel zahlen = Tab("Übersicht", out Chart chart);
             Zahl(zahlen, "AnzahlInserate", "Anzahl Inserate", Analyze_UebersichtController.ZTextAnzahlInserate(db));
-            Zahl(zahlen, "AnzahlKaufen", "Kaufinserate", Analyze_UebersichtController.ZTextAnazahlKaufen(db));
-            Zahl(zahlen, "AnzahlMieten", "Mietinserate", Analyze_UebersichtController.ZTextAnazahlMieten(db));
+            Zahl(zahlen, "AnzahlKaufen", "Kaufinserate", Analyze_UebersichtController.ZTextAnzahlKaufen(db));
+            Zahl(zahlen, "AnzahlMieten", "Mietinserate", Analyze_UebersichtController.ZTextAnzahlMieten(db));
             // Population, tax and vacancy are kept per municipality, so a region has none.
             if (db != AnalyseDataBase.region)
             {
@@ -90,7 +90,7 @@ namespace jalreLin
                     Zahl(zahlen, "Steuerfuss", "Steuerfuss Einkommen " + steuer.Jahr + " (Kanton / Gemeinde)", string.Format("{0:0} % / {1:0} %", steuer.Einkommen_Kanton, steuer.Einkommen_Gemeinde));
                 Zahl(zahlen, "AnzahlWohnungen", "Wohnungsbestand", Analyze_UebersichtController.ZTextAnzahlWohnungen(db));
             }
-            Grafik(zahlen, chart, "Objektarten", c => Analyze_UebersichtController.Kuchen1(c, db));
+            Grafik(zahlen, chart, "Objektarten", c => Analyze_UebersichtController.Kuchen(c, db));
             Grafik(zahlen, chart, "Kaufobjekte", c => Analyze_UebersichtController.KuchenKaufen(c, db));
             Grafik(zahlen, chart, "Mietobjekte", c => Analyze_UebersichtController.KuchenMieten(c, db));
             if (db == AnalyseDataBase.region) return;
@@ -105,14 +105,14 @@ namespace jalreLin
         {
             FlowLayoutPanel zahlen = Tab("Region", out Chart _);
             Zahl(zahlen, "RegionInserate", "Anzahl Inserate", Analyze_UebersichtRegionController.ZTextAnzahlInserate());
-            Zahl(zahlen, "RegionKaufen", "Kaufinserate", Analyze_UebersichtRegionController.ZTextAnazahlKaufen());
-            Zahl(zahlen, "RegionMieten", "Mietinserate", Analyze_UebersichtRegionController.ZTextAnazahlMieten());
+            Zahl(zahlen, "RegionKaufen", "Kaufinserate", Analyze_UebersichtRegionController.ZTextAnzahlKaufen());
+            Zahl(zahlen, "RegionMieten", "Mietinserate", Analyze_UebersichtRegionController.ZTextAnzahlMieten());
             Zahl(zahlen, "RegionErstesInserat", "Erstes Inserat", Analyze_UebersichtRegionController.ZTextErsterInserat());
             Zahl(zahlen, "RegionLetztesInserat", "Letztes Inserat", Analyze_UebersichtRegionController.ZTextLetztesInserat());
             Zahl(zahlen, "RegionMietwohnungen", "Mietwohnungen", Analyze_UebersichtRegionController.ZTextAnzahlMietwohnungen());
             Zahl(zahlen, "RegionMiethaeuser", "Miethäuser", Analyze_UebersichtRegionController.ZTextAnzahlMiethauser());
             Zahl(zahlen, "RegionEigentumswohnungen", "Eigentumswohnungen", Analyze_UebersichtRegionController.ZTextAnzahlEigentumswohnungen());
-            Zahl(zahlen, "RegionEigentumshaeuser", "Eigentumshäuser", Analyze_UebersichtRegionController.ZTextEigetumsHauser());
+            Zahl(zahlen, "RegionEigentumshaeuser", "Eigentumshäuser", Analyze_UebersichtRegionController.ZTextEigentumsHauser());
             Zahl(zahlen, "RegionBauland", "Bauland", Analyze_UebersichtRegionController.ZTextAnzahlBaulaender());
         }
 
@@ -181,8 +181,8 @@ namespace jalreLin
         {
             FlowLayoutPanel zahlen = Tab("Haus", out Chart chart);
             Zahl(zahlen, "HausInserate", "Anzahl Inserate", Analyze_UebersichtHausController.ZTextAnzahlInserate());
-            Zahl(zahlen, "HausKaufen", "Kaufinserate (Objekte)", Analyze_UebersichtHausController.ZTextAnazahlKaufen() + " (" + Analyze_UebersichtHausController.ZTextAnazahlKaufenMulti() + ")");
-            Zahl(zahlen, "HausMieten", "Mietinserate (Objekte)", Analyze_UebersichtHausController.ZTextAnazahlMieten() + " (" + Analyze_UebersichtHausController.ZTextAnazahlMietenMulti() + ")");
+            Zahl(zahlen, "HausKaufen", "Kaufinserate (Objekte)", Analyze_UebersichtHausController.ZTextAnzahlKaufen() + " (" + Analyze_UebersichtHausController.ZTextAnzahlKaufenMulti() + ")");
+            Zahl(zahlen, "HausMieten", "Mietinserate (Objekte)", Analyze_UebersichtHausController.ZTextAnzahlMieten() + " (" + Analyze_UebersichtHausController.ZTextAnzahlMietenMulti() + ")");
             Zahl(zahlen, "HausMieteMonat", "Miete pro Monat tiefste / höchste (CHF)", Analyze_UebersichtHausController.ZTextMinMieteMonat() + " / " + Analyze_UebersichtHausController.ZTextMaxMieteMonat());
             Zahl(zahlen, "HausMieteJahr", "Miete pro m2 und Jahr tiefste / Median / höchste (CHF)", Analyze_UebersichtHausController.ZTextMinMieteJahr() + " / " + Analyze_UebersichtHausController.ZTextMedianMieteJahr() + " / " + Analyze_UebersichtHausController.ZTextMaxMieteJahr());
             Zahl(zahlen, "HausKaufpreis", "Kaufpreis tiefster / höchster (CHF)", Analyze_UebersichtHausController.ZTextMinKaufen() + " / " + Analyze_UebersichtHausController.ZTextMaxKaufen());
