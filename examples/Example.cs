@@ -36,7 +36,7 @@ namespace imoCommander.Example
             Analyze_VergleichsobjekteController.UpdateEntry(2, "Wohnung", "Mietpreis pro Monat", "Wohnfläche", 90, 2450, "Wohnung, renoviert");
             Analyze_VergleichsobjekteController.DeleteEntry(1);
             Analyze_VergleichsobjekteController.WriteWorkTableToFile();
-            Analyze_VergleichsobjekteController.ReadWorkTableFormFile();
+            Analyze_VergleichsobjekteController.ReadWorkTableFromFile();
             foreach (Analyze_InseratElement objekt in Analyze_VergleichsobjekteDB.VergleichsObjekte)
                 Console.WriteLine(objekt.InseratNummer + ": " + objekt.ShortDesc + ", " + objekt.PreisProMonat + " chf pro Monat");
 

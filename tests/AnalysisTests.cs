@@ -142,7 +142,7 @@ namespace imoCommander.Tests
             Analyze_VergleichsobjekteController.Setup();
             Assert.Empty(Analyze_VergleichsobjekteDB.VergleichsObjekte);
 
-            Analyze_VergleichsobjekteController.ReadWorkTableFormFile();
+            Analyze_VergleichsobjekteController.ReadWorkTableFromFile();
             File.Delete(Analyze_VergleichsobjekteDB.Path);
 
             Analyze_InseratElement bauland = Analyze_VergleichsobjekteDB.VergleichsObjekte.Single();

@@ -251,7 +251,7 @@ namespace lorveTo.Analysis
 
             foreach (var item in miethaus)
             {
-                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)); ;
+                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256));
                 ChartMultiElement multi = new ChartMultiElement()
                 {
                     ColorPoint = color,
@@ -293,7 +293,7 @@ namespace lorveTo.Analysis
 
             foreach (var item in eigentum)
             {
-                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)); ;
+                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256));
                 ChartMultiElement multi = new ChartMultiElement()
                 {
                     ColorPoint = color,
@@ -325,7 +325,7 @@ namespace lorveTo.Analysis
 
             foreach (var item in eigentum)
             {
-                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)); ;
+                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256));
                 ChartMultiElement multi = new ChartMultiElement()
                 {
                     ColorPoint = color,
@@ -356,7 +356,7 @@ namespace lorveTo.Analysis
 
             foreach (var item in miethaus)
             {
-                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)); ;
+                System.Drawing.Color color = System.Drawing.Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256));
                 ChartMultiElement multi = new ChartMultiElement()
                 {
                     ColorPoint = color,

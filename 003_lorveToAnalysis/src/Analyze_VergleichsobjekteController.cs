@@ -28,9 +28,6 @@ namespace lorveTo.Analysis
         #region Private Methods
         private static void CreateNewDataTable()
         {
-            // intDataType is never used by the columns below; each column gets its type from
-            // typeof.
-            Type intDataType = Type.GetType("Int32Col");
             DataTable workTable = new DataTable();
             workTable.Clear();
             workTable.TableName = "VERGLEICHSOBJEKTE";
@@ -120,8 +117,8 @@ namespace lorveTo.Analysis
             Analyze_VergleichsobjekteDB.AnzeigeObjektarten = new List<AnzeigeHausObjektarten>();
             foreach (DataRow item in Analyze_VergleichsobjekteDB.WorkTable.Rows)
             {
-                Analyze_InseratElement liObjektQuery = new Analyze_InseratElement(item, InseratElementLaenge.Short);
-                Analyze_VergleichsobjekteDB.VergleichsObjekte.Add(liObjektQuery);
+                Analyze_InseratElement liObjekt = new Analyze_InseratElement(item, InseratElementLaenge.Short);
+                Analyze_VergleichsobjekteDB.VergleichsObjekte.Add(liObjekt);
             }
          
             // One group per ObjektArtes value; for example, three rows of one type and one row of
@@ -137,11 +134,11 @@ namespace lorveTo.Analysis
 
             foreach (var item in aqGrouped)
             {
-                AnzeigeHausObjektarten aaObjektart = new AnzeigeHausObjektarten();
-                aaObjektart.NodeArt = AnzeigeHausNodeArt.objektart;
-                aaObjektart.Objektart = item.Key.ToString();
-                aaObjektart.Count = item.Count;
-                aaObjektart.objektArt = item.Key;
+                AnzeigeHausObjektarten anzeigeObjektart = new AnzeigeHausObjektarten();
+                anzeigeObjektart.NodeArt = AnzeigeHausNodeArt.objektart;
+                anzeigeObjektart.Objektart = item.Key.ToString();
+                anzeigeObjektart.Count = item.Count;
+                anzeigeObjektart.objektArt = item.Key;
 
                 // Second pass over all objects per group; the cost grows with groups times
                 // objects, which is fine for small hand-kept tables.
@@ -149,19 +146,19 @@ namespace lorveTo.Analysis
                      from result in Analyze_VergleichsobjekteDB.VergleichsObjekte
                      where result.ObjektArtes == item.Key
                      select result;
-                List<AnzeigeHausObjektarten> asa = new List<AnzeigeHausObjektarten>();
-                foreach (var item1 in aqObjektartenInserate)
+                List<AnzeigeHausObjektarten> anzeigeInserate = new List<AnzeigeHausObjektarten>();
+                foreach (var inserat in aqObjektartenInserate)
                 {
-                    AnzeigeHausObjektarten ao = new AnzeigeHausObjektarten();
-                    ao.NodeArt = AnzeigeHausNodeArt.inserat;
-                    ao.InseratNummer = item1.InseratNummer;
-                    ao.objektArt = item1.ObjektArtes;
-                    ao.flaeche = item1.Flaeche;
-                    ao.Preis = item1.Preis;
-                    asa.Add(ao);
+                    AnzeigeHausObjektarten anzeigeInserat = new AnzeigeHausObjektarten();
+                    anzeigeInserat.NodeArt = AnzeigeHausNodeArt.inserat;
+                    anzeigeInserat.InseratNummer = inserat.InseratNummer;
+                    anzeigeInserat.objektArt = inserat.ObjektArtes;
+                    anzeigeInserat.flaeche = inserat.Flaeche;
+                    anzeigeInserat.Preis = inserat.Preis;
+                    anzeigeInserate.Add(anzeigeInserat);
                 }
-                aaObjektart.inserate = asa;
-                Analyze_VergleichsobjekteDB.AnzeigeObjektarten.Add(aaObjektart);
+                anzeigeObjektart.inserate = anzeigeInserate;
+                Analyze_VergleichsobjekteDB.AnzeigeObjektarten.Add(anzeigeObjektart);
             }
 
             foreach (var item in Analyze_VergleichsobjekteDB.VergleichsObjekte)
@@ -215,17 +212,17 @@ namespace lorveTo.Analysis
 
             // FirstOrDefault gives null for an unknown number, and the next line then throws a
             // NullReferenceException.
-            DataRow drDelete = aq.FirstOrDefault();
-            Console.WriteLine(drDelete.ItemArray.Length);
+            DataRow drUpdate = aq.FirstOrDefault();
+            Console.WriteLine(drUpdate.ItemArray.Length);
 
-            drDelete["objektArt"] = objektart;
-            drDelete["objektArtPreis"] = objektartpreis;
-            drDelete["objektPreis"] = preis;
-            drDelete["objektFlaechenArt"] = objektFlaechenArt;
-            drDelete["objektFlaeche"] = flaeche;
-            drDelete["objektBeschreibung"] = desc;
+            drUpdate["objektArt"] = objektart;
+            drUpdate["objektArtPreis"] = objektartpreis;
+            drUpdate["objektPreis"] = preis;
+            drUpdate["objektFlaechenArt"] = objektFlaechenArt;
+            drUpdate["objektFlaeche"] = flaeche;
+            drUpdate["objektBeschreibung"] = desc;
             // Writes the same number back, so the key stays unchanged.
-            drDelete["objektInseratNummer"] = inseratNummer;
+            drUpdate["objektInseratNummer"] = inseratNummer;
             ConvertDataTableToAnalyze_InseratElements();
         }
 
@@ -234,7 +231,7 @@ namespace lorveTo.Analysis
         /// <summary>
         /// The derived lists are rebuilt after loading so they match the file contents.
         /// </summary>
-        public static void ReadWorkTableFormFile()
+        public static void ReadWorkTableFromFile()
         {
             ReadDataTable();
             ConvertDataTableToAnalyze_InseratElements();

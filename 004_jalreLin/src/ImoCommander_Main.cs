@@ -33,7 +33,7 @@ namespace jalreLin
             if (File.Exists(Analyze_RegionDB.Path)) Analyze_RegionController.ReadRegionsFromFile();
 
             Analyze_VergleichsobjekteDB.Path = Path.Combine(Application.StartupPath, "Vergleichsobjekte.xml");
-            if (File.Exists(Analyze_VergleichsobjekteDB.Path)) Analyze_VergleichsobjekteController.ReadWorkTableFormFile();
+            if (File.Exists(Analyze_VergleichsobjekteDB.Path)) Analyze_VergleichsobjekteController.ReadWorkTableFromFile();
             else Analyze_VergleichsobjekteController.Setup();
 
             Analyze_DBsController.Setup();

@@ -96,10 +96,10 @@ namespace lorveTo.Analysis.CONTROLLER
         {
             try
             {
-                DataSet dsExp1 = new DataSet();
-                dsExp1.ReadXml(Analyze_RegionDB.Path);             
+                DataSet dataSet = new DataSet();
+                dataSet.ReadXml(Analyze_RegionDB.Path);             
                 // Only the first table in the file is used.
-                Analyze_RegionDB.WorkTable = dsExp1.Tables[0];
+                Analyze_RegionDB.WorkTable = dataSet.Tables[0];
 
             }
             catch (Exception e)
@@ -131,10 +131,10 @@ namespace lorveTo.Analysis.CONTROLLER
         /// </summary>
         public static void ConvertAnalyze_RegionElementsToDataTable()
         {
-            foreach (var a in Analyze_RegionDB.Analyze_Regions)
+            foreach (var region in Analyze_RegionDB.Analyze_Regions)
             {
-                var r = a.GetDataRowFromRegion(Analyze_RegionDB.WorkTable);
-                Analyze_RegionDB.WorkTable.Rows.Add(r);
+                var row = region.GetDataRowFromRegion(Analyze_RegionDB.WorkTable);
+                Analyze_RegionDB.WorkTable.Rows.Add(row);
             }
             
         }
@@ -146,9 +146,9 @@ namespace lorveTo.Analysis.CONTROLLER
             // SetFromDataBase.
             foreach (DataRow dataRow in Analyze_RegionDB.WorkTable.AsEnumerable())
             {
-                var a = new Analyze_RegionElement();
-                a.SetFromDataBase(dataRow);
-                Analyze_RegionDB.Analyze_Regions.Add(a);
+                var region = new Analyze_RegionElement();
+                region.SetFromDataBase(dataRow);
+                Analyze_RegionDB.Analyze_Regions.Add(region);
             }
             
         }
