@@ -116,7 +116,7 @@ namespace imoCommander.Tests
             Assert.True(sfMap[1].RenderSettings.MinZoomLevel < 0);
 
             WennOffen<ImoCommander_AuswahlHaus>(d => SucheUndWaehle(d, new[] { "Adresse", "Ortschaft" }, new[] { "Kramgasse 3", "Bern" }, "idhaus", 25));
-            Aufrufen(map, "haussSuchen_Click", null, EventArgs.Empty);
+            Aufrufen(map, "hausSuchen_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { Record(0, 0, "25") }, sfMap[0].SelectedRecordIndices);
             Assert.Equal(100000, sfMap.ZoomLevel);
             Assert.Equal(Db.Value("SELECT ROUND(hausGrWGS84LongitudeXEast * 100000) FROM haus WHERE idhaus = 25"), (long)Math.Round(sfMap.CentrePoint2D.X * 100000));
@@ -138,7 +138,7 @@ namespace imoCommander.Tests
                 median = Feld<Label>(d, "labelMieten255075").Text;
                 Klick(d, "buttonAnalysieren");
             });
-            Aufrufen(map, "hausUeberschtAnzeigen_Click", null, EventArgs.Empty);
+            Aufrufen(map, "hausUebersichtAnzeigen_Click", null, EventArgs.Empty);
 
             Assert.Equal("8", inserate);
             Assert.Contains(Db.Value("SELECT hausMieten50 FROM haus WHERE idhaus = 8").ToString("N0"), median);

@@ -19,7 +19,7 @@ namespace jalreLin
             {
                 BackColor = Color.FromArgb(35, 35, 35),
                 FlatStyle = FlatStyle.Flat,
-                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
+                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, 0),
                 ForeColor = Color.White,
                 Location = new Point(3, 92),
                 Margin = new Padding(6, 3, 3, 3),
@@ -38,7 +38,7 @@ namespace jalreLin
         {
             return new Label
             {
-                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
+                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, 0),
                 ForeColor = Color.White,
                 Location = new Point(3, 58),
                 Name = name,
@@ -52,7 +52,7 @@ namespace jalreLin
         /// <summary>
         /// No Font is set, so the label takes the font of whatever container it is added to.
         /// </summary>
-        public static Label CreateStatsLabel1(string name, string text)
+        public static Label CreateStatsValueLabel(string name, string text)
         {
             return new Label
             {
@@ -70,14 +70,14 @@ namespace jalreLin
         /// <summary>
         /// AutoSize is on, so the 65x15 size is replaced by one that fits the text.
         /// </summary>
-        public static Label CreateStatsLabel2(string name, string text)
+        public static Label CreateStatsCaptionLabel(string name, string text)
         {
             return new Label
             {
                 Anchor = AnchorStyles.Left,
                 AutoSize = true,
                 BackColor = Color.FromArgb(18, 18, 18),
-                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
+                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, 0),
                 Location = new Point(3, 98),
                 Margin = new Padding(3, 12, 3, 3),
                 Name = name,

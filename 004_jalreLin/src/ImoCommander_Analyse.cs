@@ -42,8 +42,8 @@ namespace jalreLin
         /// <summary>Adds a caption and its value, both named after the figure.</summary>
         internal static void Zahl(FlowLayoutPanel zahlen, string name, string beschriftung, string wert)
         {
-            zahlen.Controls.Add(GUI_GetControllerElements.CreateStatsLabel2("label" + name + "Text", beschriftung));
-            zahlen.Controls.Add(GUI_GetControllerElements.CreateStatsLabel1("label" + name, wert));
+            zahlen.Controls.Add(GUI_GetControllerElements.CreateStatsCaptionLabel("label" + name + "Text", beschriftung));
+            zahlen.Controls.Add(GUI_GetControllerElements.CreateStatsValueLabel("label" + name, wert));
         }
 
         /// <summary>Adds a tab with a panel for the figures beside the given view.</summary>

@@ -23,7 +23,7 @@ namespace jalreLin
             this.panel1 = new System.Windows.Forms.Panel();
             this.sfMap1 = new EGIS.Controls.SFMap();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.hausUeberschtAnzeigen = new System.Windows.Forms.ToolStripMenuItem();
+            this.hausUebersichtAnzeigen = new System.Windows.Forms.ToolStripMenuItem();
             this.hausAnalysieren = new System.Windows.Forms.ToolStripMenuItem();
             this.gemeindeAnalysierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ortschaftAnalysierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -38,7 +38,7 @@ namespace jalreLin
             this.toolStripLabel3 = new System.Windows.Forms.ToolStripLabel();
             this.gemeindeSuchen = new System.Windows.Forms.ToolStripLabel();
             this.ortschaftSuchen = new System.Windows.Forms.ToolStripLabel();
-            this.haussSuchen = new System.Windows.Forms.ToolStripLabel();
+            this.hausSuchen = new System.Windows.Forms.ToolStripLabel();
             this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonHelp = new System.Windows.Forms.ToolStripButton();
             this.toolStripLabelLADE = new System.Windows.Forms.ToolStripLabel();
@@ -134,7 +134,7 @@ namespace jalreLin
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.hausUeberschtAnzeigen,
+            this.hausUebersichtAnzeigen,
             this.hausAnalysieren,
             this.gemeindeAnalysierenToolStripMenuItem,
             this.ortschaftAnalysierenToolStripMenuItem,
@@ -144,14 +144,14 @@ namespace jalreLin
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(207, 228);
             // 
-            // hausUeberschtAnzeigen
+            // hausUebersichtAnzeigen
             // 
-            this.hausUeberschtAnzeigen.Image = global::jalreLin.Properties.Resources.CONTEXT_ANGABEN;
-            this.hausUeberschtAnzeigen.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.hausUeberschtAnzeigen.Name = "hausUeberschtAnzeigen";
-            this.hausUeberschtAnzeigen.Size = new System.Drawing.Size(206, 32);
-            this.hausUeberschtAnzeigen.Text = "Haus Uebersicht";
-            this.hausUeberschtAnzeigen.Click += new System.EventHandler(this.hausUeberschtAnzeigen_Click);
+            this.hausUebersichtAnzeigen.Image = global::jalreLin.Properties.Resources.CONTEXT_ANGABEN;
+            this.hausUebersichtAnzeigen.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.hausUebersichtAnzeigen.Name = "hausUebersichtAnzeigen";
+            this.hausUebersichtAnzeigen.Size = new System.Drawing.Size(206, 32);
+            this.hausUebersichtAnzeigen.Text = "Haus Uebersicht";
+            this.hausUebersichtAnzeigen.Click += new System.EventHandler(this.hausUebersichtAnzeigen_Click);
             // 
             // hausAnalysieren
             // 
@@ -249,7 +249,7 @@ namespace jalreLin
             this.toolStripLabel3,
             this.gemeindeSuchen,
             this.ortschaftSuchen,
-            this.haussSuchen,
+            this.hausSuchen,
             this.toolStripButton3});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -298,14 +298,14 @@ namespace jalreLin
             this.ortschaftSuchen.Text = "Ortschaft suchen...";
             this.ortschaftSuchen.Click += new System.EventHandler(this.ortschaftSuchen_Click);
             // 
-            // haussSuchen
+            // hausSuchen
             // 
-            this.haussSuchen.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-            this.haussSuchen.ForeColor = System.Drawing.Color.White;
-            this.haussSuchen.Name = "haussSuchen";
-            this.haussSuchen.Size = new System.Drawing.Size(90, 29);
-            this.haussSuchen.Text = "Haus suchen...";
-            this.haussSuchen.Click += new System.EventHandler(this.haussSuchen_Click);
+            this.hausSuchen.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.hausSuchen.ForeColor = System.Drawing.Color.White;
+            this.hausSuchen.Name = "hausSuchen";
+            this.hausSuchen.Size = new System.Drawing.Size(90, 29);
+            this.hausSuchen.Text = "Haus suchen...";
+            this.hausSuchen.Click += new System.EventHandler(this.hausSuchen_Click);
             // 
             // toolStripButton3
             // 
@@ -412,10 +412,10 @@ namespace jalreLin
         private System.Windows.Forms.ToolStripLabel toolStripLabel3;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripButton toolStripButton3;
-        private System.Windows.Forms.ToolStripLabel haussSuchen;
+        private System.Windows.Forms.ToolStripLabel hausSuchen;
         private System.Windows.Forms.ToolStripLabel gemeindeSuchen;
         private System.Windows.Forms.ToolStripLabel ortschaftSuchen;
-        private System.Windows.Forms.ToolStripMenuItem hausUeberschtAnzeigen;
+        private System.Windows.Forms.ToolStripMenuItem hausUebersichtAnzeigen;
         private System.Windows.Forms.ToolStripMenuItem hausAnalysieren;
         private System.Windows.Forms.ToolStripMenuItem gemeindeAnalysierenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ortschaftAnalysierenToolStripMenuItem;

@@ -115,7 +115,7 @@ namespace jalreLin
             // Order matters. The shape layers must be loaded before SetupShapeFileDatabases
             // enumerates them, and the tree lists regions straight from Analyze_RegionDB.
             SetupLabels();
-            inizialzeALLSHAPES();
+            InitializeAllShapes();
             SetupShapeFileDatabases();
             PopulateTreeView();
         }
@@ -160,7 +160,7 @@ namespace jalreLin
         /// <summary>
         /// Builds lists that map each layer's id attribute to its shape record index, so that an id
         /// from a search or the tree can be turned into a record to select. This must run after
-        /// inizialzeALLSHAPES, which loads the layers it reads.
+        /// InitializeAllShapes, which loads the layers it reads.
         /// </summary>
         private void SetupShapeFileDatabases()
         {
@@ -283,10 +283,10 @@ namespace jalreLin
                     Name = item.Analyze_RegionGUI,
                     Text = item.Analyze_RegionName
                 };
-                MapTreeNode ReginTreeNode = new MapTreeNode(MapTreeNodeTypes.EineRegion);
-                ReginTreeNode.regionGUID = item.Analyze_RegionGUI;
+                MapTreeNode RegionTreeNode = new MapTreeNode(MapTreeNodeTypes.EineRegion);
+                RegionTreeNode.regionGUID = item.Analyze_RegionGUI;
 
-                EineRegionNode.Tag = ReginTreeNode;
+                EineRegionNode.Tag = RegionTreeNode;
                 RegionNode.Nodes.Add(EineRegionNode);
             }
 
@@ -318,7 +318,7 @@ namespace jalreLin
 
                 case MapTreeNodeTypes.Schweiz:
                     MapTreeNodeTyp = MapTreeNodeTypes.Schweiz;
-                    SetupSCHWEIZVISABILITY();
+                    SetupSCHWEIZVISIBLE();
 
                     SetContextactivation = contextactivation.AllOff;
                     setcontextMenuSetActivation();
@@ -408,7 +408,7 @@ namespace jalreLin
         {
         }
 
-        private void inizialzeALLSHAPES()
+        private void InitializeAllShapes()
         {
             // Mercator display over WGS 84 (EPSG 4326) coordinates. SetupREGION writes regions
             // with this reference system's WKT, so region corners are stored in the same
@@ -439,7 +439,7 @@ namespace jalreLin
             SetupSCHWEIZ();
             SetupREGION();
 
-            SetupSCHWEIZVISABILITY();
+            SetupSCHWEIZVISIBLE();
             // Opens with the whole country in view.
             sfMap1.FitToExtent(SCHWEIZ.Extent);
         }
@@ -450,7 +450,7 @@ namespace jalreLin
             // themselves appear from zoom 10000.
             GWR.RenderSettings.FieldName = GWR.RenderSettings.DbfReader.GetFieldNames()[1];
             GWR.RenderSettings.MinRenderLabelZoom = 187000;
-            GWR.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            GWR.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 
 
             Dictionary<string, System.Drawing.Color> Gebaeudeart_GWR_LegendeColors = new Dictionary<string, System.Drawing.Color>();
@@ -486,7 +486,7 @@ namespace jalreLin
             // The label field is taken by column position, so a change in the file's column layout
             // changes the labels.
             PLZ.RenderSettings.FieldName = PLZ.RenderSettings.DbfReader.GetFieldNames()[4];
-            PLZ.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            PLZ.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             PLZ.RenderSettings.FillInterior = false;
             PLZ.RenderSettings.OutlineColor = Color.White;
             PLZ.RenderSettings.IsSelectable = false;
@@ -496,7 +496,7 @@ namespace jalreLin
         {
             // Also chosen by column position (15).
             GEMEINDEN.RenderSettings.FieldName = GEMEINDEN.RenderSettings.DbfReader.GetFieldNames()[15];
-            GEMEINDEN.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            GEMEINDEN.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             GEMEINDEN.RenderSettings.FillInterior = false;
             GEMEINDEN.RenderSettings.OutlineColor = Color.White;
             GEMEINDEN.RenderSettings.IsSelectable = false;
@@ -530,9 +530,9 @@ namespace jalreLin
 
             System.IO.MemoryStream indextempStream = new System.IO.MemoryStream();
             System.IO.MemoryStream shapeStream = new System.IO.MemoryStream();
-            System.IO.MemoryStream reporttempStrea = new System.IO.MemoryStream();
+            System.IO.MemoryStream projectionStream = new System.IO.MemoryStream();
             System.IO.MemoryStream dataStream = new System.IO.MemoryStream();
-            using (ShapeFileWriter writer = ShapeFileWriter.CreateWriter(indextempStream, shapeStream, reporttempStrea, dataStream, ShapeType.Polygon, dbfitemsRegion, sfMap1.MapCoordinateReferenceSystem.WKT))
+            using (ShapeFileWriter writer = ShapeFileWriter.CreateWriter(indextempStream, shapeStream, projectionStream, dataStream, ShapeType.Polygon, dbfitemsRegion, sfMap1.MapCoordinateReferenceSystem.WKT))
             {
                 foreach (Analyze_RegionElement item in Analyze_RegionDB.Analyze_Regions)
                 {
@@ -561,15 +561,15 @@ namespace jalreLin
             // Created only after the writer's using block has ended, so the writer is done with
             // the four streams before ShapeFile reads them. The layer lives only in memory and is
             // rebuilt from Analyze_RegionDB each time.
-            REGION = new ShapeFile(indextempStream, shapeStream, reporttempStrea, dataStream);
+            REGION = new ShapeFile(indextempStream, shapeStream, projectionStream, dataStream);
             REGION.RenderSettings.FieldName = "REG_NA";
             REGION.RenderSettings.FillInterior = false;
             REGION.RenderSettings.OutlineColor = Color.FromArgb(65, 140, 240);
-            REGION.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            REGION.RenderSettings.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             sfMap1.AddShapeFile(REGION, true, true);
         }
 
-        private void SetupSCHWEIZVISABILITY()
+        private void SetupSCHWEIZVISIBLE()
         {
             // Exactly one of PLZ, GEMEINDEN and SCHWEIZ is left visible. The other two setup
             // methods keep the same pattern.
@@ -641,21 +641,21 @@ namespace jalreLin
                     RegionZeichenRun();
                     break;
                 case MouseButtons.Middle:
-                    int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(0,e.Location,8);
+                    int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(0,e.Location,8);
                     // A negative index means no GWR shape lies within 8 pixels of the click.
-                    if (MidholekShapeIndex >= 0)
+                    if (ShapeIndex >= 0)
                     {
 
                         // Layer 0 is GWR, and its fields are read by position. Field 0 is the
                         // numeric house id, 1 the address, and 2 the listing flag, which is "T"
                         // when the building has listings.
-                        string[] mythirdvalues = sfMap1[0].GetAttributeFieldValues(MidholekShapeIndex);
+                        string[] fieldValues = sfMap1[0].GetAttributeFieldValues(ShapeIndex);
 
                         // Convert.ToInt32 throws on an empty or non-numeric id, and the exception
                         // leaves the click handler.
-                        int HausId = Convert.ToInt32(mythirdvalues[0].Trim());
-                        string hausadresse = mythirdvalues[1].Trim();
-                        string hatInserat = mythirdvalues[2].Trim();
+                        int HausId = Convert.ToInt32(fieldValues[0].Trim());
+                        string hausadresse = fieldValues[1].Trim();
+                        string hatInserat = fieldValues[2].Trim();
 
                         Console.WriteLine("ZU ANALYSIERENDES HAUS:>" + HausId.ToString() + "<");
                         Console.WriteLine("HAS INSERATES: >" + hatInserat+"<");
@@ -691,12 +691,12 @@ namespace jalreLin
                 {
                     if (ImoCommander_MapHausUebersicht.HausSollAnalysiertWerden)
                     {
-                        HausAuswahl andwischoose = new HausAuswahl();
-                        andwischoose.IdHaus = hausId;
-                        andwischoose.HausAdresse = hausAdresse;
+                        HausAuswahl hausAuswahl = new HausAuswahl();
+                        hausAuswahl.IdHaus = hausId;
+                        hausAuswahl.HausAdresse = hausAdresse;
                         EventHausAnalysierenFull eventHausAnalysierenFull = new EventHausAnalysierenFull
                         {
-                            HausAuswahlEvent = andwischoose
+                            HausAuswahlEvent = hausAuswahl
                         };
                         OnEventHausNachOben(this, eventHausAnalysierenFull);
                     }
@@ -767,19 +767,19 @@ namespace jalreLin
                     setcontextMenuSetActivation();
 
                     // As with the locality search, no match selects GEMEINDEN record 0.
-                    int SearchRecPLZ = (from result in GemeindeElements
+                    int SearchRecGEMEINDE = (from result in GemeindeElements
                                         where result.gemeindeDBaseId == gemeindeAuswahl.GemeindeDBaseId
                                         select result.recordIndex).FirstOrDefault();
 
          
                     ClearAllSelectedRecords();
-                    GEMEINDEN.SelectRecord(SearchRecPLZ, true);
+                    GEMEINDEN.SelectRecord(SearchRecGEMEINDE, true);
                     sfMap1.ZoomToSelection();
                 }
             }
         }
 
-        private void haussSuchen_Click(object sender, EventArgs e)
+        private void hausSuchen_Click(object sender, EventArgs e)
         {
             using (ImoCommander_AuswahlHaus ImoCommander_AuswahlHaus = new ImoCommander_AuswahlHaus())
             {
@@ -788,12 +788,12 @@ namespace jalreLin
                     HausAuswahl hausAuswahl = ImoCommander_AuswahlHaus.Auswahl;
 
                     // No match selects GWR record 0.
-                    int SearchRecPLZ = (from result in HausElements
+                    int SearchRecGWR = (from result in HausElements
                                         where result.hausId == hausAuswahl.IdHaus
                                         select result.recordindex).FirstOrDefault();
 
                     ClearAllSelectedRecords();
-                    GWR.SelectRecord(SearchRecPLZ, true);
+                    GWR.SelectRecord(SearchRecGWR, true);
                     sfMap1.ZoomToSelection();
                     // The zoom is fixed after the selection move. 100000 is above the GWR and
                     // BUILDING MinZoomLevel of 10000, so both render. It is below the GWR label
@@ -811,18 +811,18 @@ namespace jalreLin
             PLZ.ClearSelectedRecords();
         }
 
-        private void hausUeberschtAnzeigen_Click(object sender, EventArgs e)
+        private void hausUebersichtAnzeigen_Click(object sender, EventArgs e)
         {
             // mousepos is the last pointer position over the map before the context menu opened.
             // The menu item's Click event carries no map location of its own.
-            int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(0, mousepos, 8);
-            if (MidholekShapeIndex >= 0)
+            int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(0, mousepos, 8);
+            if (ShapeIndex >= 0)
             {
-                string[] mythirdvalues = sfMap1[0].GetAttributeFieldValues(MidholekShapeIndex);
+                string[] fieldValues = sfMap1[0].GetAttributeFieldValues(ShapeIndex);
 
-                int HausId = Convert.ToInt32(mythirdvalues[0].Trim());
-                string hausadresse = mythirdvalues[1].Trim();
-                string hatInserat = mythirdvalues[2].Trim();
+                int HausId = Convert.ToInt32(fieldValues[0].Trim());
+                string hausadresse = fieldValues[1].Trim();
+                string hatInserat = fieldValues[2].Trim();
                 Console.WriteLine(hatInserat);
                 if (hatInserat == "T")
                 {
@@ -837,24 +837,24 @@ namespace jalreLin
 
         private void hausAnalysieren_Click(object sender, EventArgs e)
         {
-            int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(0, mousepos, 8);
+            int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(0, mousepos, 8);
 
-            if (MidholekShapeIndex >= 0)
+            if (ShapeIndex >= 0)
             {
 
-                string[] mythirdvalues = sfMap1[0].GetAttributeFieldValues(MidholekShapeIndex);
-                string hatInserat = mythirdvalues[2].Trim();
+                string[] fieldValues = sfMap1[0].GetAttributeFieldValues(ShapeIndex);
+                string hatInserat = fieldValues[2].Trim();
                 // Only buildings flagged "T" are sent on for analysis. Any other building is
                 // ignored without a message.
                 if (hatInserat == "T")
                 {
                     Console.WriteLine(hatInserat);
-                    int HausId = Convert.ToInt32(mythirdvalues[0].Trim());
-                    HausAuswahl andwischoose = new HausAuswahl();
-                    andwischoose.IdHaus = HausId;
+                    int HausId = Convert.ToInt32(fieldValues[0].Trim());
+                    HausAuswahl hausAuswahl = new HausAuswahl();
+                    hausAuswahl.IdHaus = HausId;
                     EventHausAnalysierenFull eventHausAnalysierenFull = new EventHausAnalysierenFull
                     {
-                        HausAuswahlEvent = andwischoose
+                        HausAuswahlEvent = hausAuswahl
                     };
                     OnEventHausNachOben(this, eventHausAnalysierenFull);
                 }
@@ -865,20 +865,20 @@ namespace jalreLin
         {
             // Layer 3 is GEMEINDEN. Field 0 is the same id that SetupShapeFileDatabases stores as
             // gemeindeDBaseId.
-            int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(3, mousepos, 8);
-            if (MidholekShapeIndex >= 0)
+            int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(3, mousepos, 8);
+            if (ShapeIndex >= 0)
             {
 
-                string[] mythirdvalues = sfMap1[3].GetAttributeFieldValues(MidholekShapeIndex);
-                string GemId = mythirdvalues[0].Trim();
-                Console.WriteLine("FOLGENDER RECORD GEMEINDE WIRD GESUCHT: >" + mythirdvalues[0].Trim() + "<");
+                string[] fieldValues = sfMap1[3].GetAttributeFieldValues(ShapeIndex);
+                string GemId = fieldValues[0].Trim();
+                Console.WriteLine("FOLGENDER RECORD GEMEINDE WIRD GESUCHT: >" + fieldValues[0].Trim() + "<");
 
-                GemeindeAuswahl zuem = new GemeindeAuswahl();
-                zuem.GemeindeDBaseId = GemId;
-                zuem.IdArt = AuswahlNachIdOderDbase.dbaseId;
+                GemeindeAuswahl gemeindeAuswahl = new GemeindeAuswahl();
+                gemeindeAuswahl.GemeindeDBaseId = GemId;
+                gemeindeAuswahl.IdArt = AuswahlNachIdOderDbase.dbaseId;
                 EventGemeindeAnalysierenFull eventGemeindeAnalysierenFull = new EventGemeindeAnalysierenFull
                 {
-                    GemeindeAuswahlEvent = zuem
+                    GemeindeAuswahlEvent = gemeindeAuswahl
                 };
                 OnEventGemeindeNachOben(this, eventGemeindeAnalysierenFull);
             }
@@ -887,19 +887,19 @@ namespace jalreLin
         private void ortschaftAnalysierenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Layer 1 is PLZ. Field 0 is the id stored as ortschaftDBaseId.
-            int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(1, mousepos, 8);
-            if (MidholekShapeIndex >= 0)
+            int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(1, mousepos, 8);
+            if (ShapeIndex >= 0)
             {
 
-                string[] mythirdvalues = sfMap1[1].GetAttributeFieldValues(MidholekShapeIndex);
-                string OrtId = mythirdvalues[0].Trim();
-                Console.WriteLine("FOLGENDER RECORD ORTSCHAFT WIRD GESUCHT: >" + mythirdvalues[0].Trim() + "<");
-                OrtschaftAuswahl andwischoose = new OrtschaftAuswahl();
-                andwischoose.OrtschaftDBaseId = OrtId;
-                andwischoose.IdArt = AuswahlNachIdOderDbase.dbaseId;
+                string[] fieldValues = sfMap1[1].GetAttributeFieldValues(ShapeIndex);
+                string OrtId = fieldValues[0].Trim();
+                Console.WriteLine("FOLGENDER RECORD ORTSCHAFT WIRD GESUCHT: >" + fieldValues[0].Trim() + "<");
+                OrtschaftAuswahl ortschaftAuswahl = new OrtschaftAuswahl();
+                ortschaftAuswahl.OrtschaftDBaseId = OrtId;
+                ortschaftAuswahl.IdArt = AuswahlNachIdOderDbase.dbaseId;
                 EventOrtschaftAnalysierenFull EventOrtschaftAnalysierenFull = new EventOrtschaftAnalysierenFull
                 {
-                    OrtschaftAuswahlEvent = andwischoose
+                    OrtschaftAuswahlEvent = ortschaftAuswahl
                 };
                 OnEventOrtschaftNachOben(this, EventOrtschaftAnalysierenFull);
             }
@@ -917,11 +917,11 @@ namespace jalreLin
             Console.WriteLine(sfMap1.DisplayRectangle);
             Console.WriteLine(sfMap1.ClientRectangle);
 
-            Rectangle testecr = sfMap1.ClientRectangle;
+            Rectangle clientRectangle = sfMap1.ClientRectangle;
             // The region becomes the visible map area. Pixel (0,0) and pixel (Width, Height) are
             // converted to map coordinates as opposite corners.
             ErsterClick = sfMap1.PixelCoordToGisPoint(0, 0);
-            ZweiterClick = sfMap1.PixelCoordToGisPoint(testecr.Width, testecr.Height);
+            ZweiterClick = sfMap1.PixelCoordToGisPoint(clientRectangle.Width, clientRectangle.Height);
 
 
             AddRegion();
@@ -936,12 +936,12 @@ namespace jalreLin
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             foreach (Analyze_RegionElement item in Analyze_RegionDB.Analyze_Regions)
             {
-                Point points1z = sfMap1.GisPointToPixelCoord(item.Point1.Point_X, item.Point1.Point_Y);
-                Point points2z = sfMap1.GisPointToPixelCoord(item.Point2.Point_X, item.Point2.Point_Y);
+                Point pixel1 = sfMap1.GisPointToPixelCoord(item.Point1.Point_X, item.Point1.Point_Y);
+                Point pixel2 = sfMap1.GisPointToPixelCoord(item.Point2.Point_X, item.Point2.Point_Y);
 
                 using (var PenRechteck = new Pen(Color.White, 2))
                 {
-                    g.DrawRectangle(PenRechteck, points1z.X, points1z.Y, points2z.X - points1z.X, points2z.Y - points1z.Y);
+                    g.DrawRectangle(PenRechteck, pixel1.X, pixel1.Y, pixel2.X - pixel1.X, pixel2.Y - pixel1.Y);
                 }
             }
         }
@@ -990,15 +990,15 @@ namespace jalreLin
             Console.WriteLine("POINT1: X>" + analyze_ErsterClick.Point_X.ToString() + "< Y:>" + analyze_ErsterClick.Point_Y.ToString() + "<");
             Console.WriteLine("POINT2: X>" + analyze_ZweiterClick.Point_X.ToString() + "< Y:>" + analyze_ZweiterClick.Point_Y.ToString() + "<");
             ModusRegion modusRegionEnu = ModusRegion.NeueRegion;
-            using (ImoCommander_RegionContext ImoCommander_AuswahlOrtschaft = new ImoCommander_RegionContext(regionerfasser, modusRegionEnu))
+            using (ImoCommander_RegionContext ImoCommander_RegionContext = new ImoCommander_RegionContext(regionerfasser, modusRegionEnu))
             {
-                if (ImoCommander_AuswahlOrtschaft.ShowDialog() == DialogResult.OK)
+                if (ImoCommander_RegionContext.ShowDialog() == DialogResult.OK)
                 {
                     // For a new region, DeleteThat drops it, and nothing is stored.
-                    if (ImoCommander_AuswahlOrtschaft.DeleteThat == false)
+                    if (ImoCommander_RegionContext.DeleteThat == false)
                     {
 
-                        regionerfasser = ImoCommander_AuswahlOrtschaft.RegionAuswahl;
+                        regionerfasser = ImoCommander_RegionContext.RegionAuswahl;
 
                         Analyze_RegionElement analyze_RegionElement = new Analyze_RegionElement();
                         // The corners come from the clicks, not from the dialog. The dialog
@@ -1020,19 +1020,19 @@ namespace jalreLin
         private void regionAnalysierenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Layer 5 is REGION. Field 1 holds the GUID written by SetupREGION.
-            int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(5, mousepos, 8);
-            if (MidholekShapeIndex >= 0)
+            int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(5, mousepos, 8);
+            if (ShapeIndex >= 0)
             {
 
-                string[] mythirdvalues = sfMap1[5].GetAttributeFieldValues(MidholekShapeIndex);
-                string GemId = mythirdvalues[1].Trim();
-                Console.WriteLine("FOLGENDER RECORD WIRD GESUCHT: >" + GemId + "<");
+                string[] fieldValues = sfMap1[5].GetAttributeFieldValues(ShapeIndex);
+                string RegionGuid = fieldValues[1].Trim();
+                Console.WriteLine("FOLGENDER RECORD WIRD GESUCHT: >" + RegionGuid + "<");
 
-                RegionAuswahl zuem = new RegionAuswahl();
-                zuem.RegionGuid = GemId;
+                RegionAuswahl regionAuswahl = new RegionAuswahl();
+                regionAuswahl.RegionGuid = RegionGuid;
                 EventRegionAnalysierenFull eventRegionAnalysierenFull = new EventRegionAnalysierenFull
                 {
-                    RegionAuswahlEvent = zuem
+                    RegionAuswahlEvent = regionAuswahl
                 };
                 OnEventRegionNachOben(this, eventRegionAnalysierenFull);
             }
@@ -1040,23 +1040,23 @@ namespace jalreLin
 
         private void regionBearbeitenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int MidholekShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(5, mousepos, 8);
+            int ShapeIndex = sfMap1.GetShapeIndexAtPixelCoord(5, mousepos, 8);
 
-            if (MidholekShapeIndex >= 0)
+            if (ShapeIndex >= 0)
             {
 
                 // Field 1 is the region GUID, which is used to load the stored region for the
                 // dialog.
-                string[] mythirdvalues = sfMap1[5].GetAttributeFieldValues(MidholekShapeIndex);
+                string[] fieldValues = sfMap1[5].GetAttributeFieldValues(ShapeIndex);
 
 
-                string GemId = mythirdvalues[1].Trim();
-                Console.WriteLine("FOLGENDER RECORD WIRD GESUCHT: >" + GemId + "<");
+                string RegionGuid = fieldValues[1].Trim();
+                Console.WriteLine("FOLGENDER RECORD WIRD GESUCHT: >" + RegionGuid + "<");
 
-                RegionAuswahl RegionAuswahlonyesso = Analyze_RegionController.RetriveInfosOfRegion(GemId);
+                RegionAuswahl regionAuswahl = Analyze_RegionController.RetriveInfosOfRegion(RegionGuid);
 
                 ModusRegion modusRegionEnu = ModusRegion.RegionAnpassen;
-                using (ImoCommander_RegionContext ImoCommander_RegionContext = new ImoCommander_RegionContext(RegionAuswahlonyesso, modusRegionEnu))
+                using (ImoCommander_RegionContext ImoCommander_RegionContext = new ImoCommander_RegionContext(regionAuswahl, modusRegionEnu))
                 {
                     if (ImoCommander_RegionContext.ShowDialog() == DialogResult.OK)
                     {

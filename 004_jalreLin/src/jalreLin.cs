@@ -40,7 +40,7 @@ namespace jalreLin
             {
                 BackColor = Color.FromArgb(35, 35, 35),
                 FlatStyle = FlatStyle.Flat,
-                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
+                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, 0),
                 ForeColor = Color.White,
                 Location = new Point(3, 92),
                 Margin = new Padding(6, 3, 3, 3),
@@ -59,7 +59,7 @@ namespace jalreLin
         {
             return new Label()
             {
-                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
+                Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point, 0),
                 ForeColor = Color.White,
                 Location = new Point(3, 58),
                 Name = name,
