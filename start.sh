@@ -4,6 +4,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 bash scripts/prepare.sh
-cd 004_jalreLin/bin/Release/net48
+cd jalreLin/bin/Release/net48
 export MONO_IOMAP=all
 if [ -n "${DISPLAY:-}" ]; then exec mono jalreLin.exe; else exec xvfb-run -a -s "-screen 0 1600x1000x24" mono jalreLin.exe; fi
